@@ -9,16 +9,6 @@ namespace Localize.Net
 {
 
     /// <summary>
-    /// Delegate for opening project event.
-    /// </summary>
-    public delegate void EventOpenProject(string rcFile, string targetLang);
-
-    /// <summary>
-    /// Delegate for opening set project event.
-    /// </summary>
-    public delegate void EventOpenSilent(string rcFile, string targetLang, bool external);
-
-    /// <summary>
     /// FavoriteForm is a form to favorite the project poolTreeView. 
     /// It can be called from the frequently to open and handle the lang file from a dll or resource file.     
     /// Added a treeview to enable file grouping. 

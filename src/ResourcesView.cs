@@ -98,8 +98,8 @@ namespace Localize.Net
 				if (!resrow.RowLock)
 				{
 					ILocDictionary dictionary = node.ProjectOptions.WorkDictInstance;
-					var dictrow = dictionary.FindRow(resourcer.SourceLanguage, resrow.Original);
-					DictEdit dictEdit = new DictEdit(dictionary, dictrow, resrow.Original, resourcer.SourceLanguage);
+					var dictrow = dictionary.FindRow(resourcer.SourceLanguage, (string)resrow.Original);
+					DictEdit dictEdit = new DictEdit(dictionary, dictrow, (string)resrow.Original, resourcer.SourceLanguage);
 
 					if (dictEdit.ShowDialog(this) == DialogResult.OK)
 					{
