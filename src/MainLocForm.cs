@@ -194,6 +194,8 @@ namespace Localize.Net
 			Trace.AutoFlush = true;
 
 			InitializeComponent();
+			// The help file ships beside the program, whatever the current directory is.
+			helpProvider.HelpNamespace = Path.Combine(runDirectory, helpProvider.HelpNamespace);
 
 			// The global option set raises the same dictionary events as a project node.
 			// Dictionaries opened through options are therefore listed and reference-counted the
@@ -2305,6 +2307,8 @@ namespace Localize.Net
 			   try {
 				ProjectNode node = new ProjectNode (projectName, language);
 				node.AssignDictionary += new EventAssignDictionary (OnAssignDictionary);
+				node.OpenDictionary += new EventOpenDictionary (OnOpenDictionary);
+				node.CloseDictionary += new EventCloseDictionary (OnCloseDictionary);
 				node.CloseNode += new EventCloseNode (OnCloseNode);
 				node.AnalyseProject (projectTreeImages, translOpt);
 				if (toExternal) node.BuildProject(); else node.RebuildProject();
@@ -2334,6 +2338,7 @@ namespace Localize.Net
 			    // The options view always shows the options of the node most recently selected.
 			    optionsView.ProjectOptions = node.ProjectOptions;
 			}
+			EnableActions();
 		}
 	}
 }

@@ -61,21 +61,21 @@ namespace Localize.Net.Utils
 			if (superior != null)
 			{
 				//fill default option data of superior DictionarySettings if default in own DictionarySettings
-						if (!defaultOption && !mainOptionsRow.IsIgnoredNull())
+						if (!defaultOption && mainOptionsRow.IsIgnoredNull())
 							mainOptionsRow.Ignored = superior.Ignored;
-						if (!defaultOption && !mainOptionsRow.IsDesignatedNull())
+						if (!defaultOption && mainOptionsRow.IsDesignatedNull())
 							mainOptionsRow.Designated = superior.Designated;
-						if (!defaultOption && !mainOptionsRow.IsAutoTranslNull())
+						if (!defaultOption && mainOptionsRow.IsAutoTranslNull())
 							mainOptionsRow.AutoTransl = superior.AutoTransl;
-						if (!defaultOption && !mainOptionsRow.IsEmptyLinesNull())
+						if (!defaultOption && mainOptionsRow.IsEmptyLinesNull())
 							mainOptionsRow.EmptyLines = superior.EmptyLines;
 				// nullDict is true when DictClass is stored but empty.
 				bool nullDict = !mainOptionsRow.IsDictClassNull() && mainOptionsRow.DictClass == "";
-				if (!defaultOption && !mainOptionsRow.IsDictAssemblyNull() && !nullDict)
+				if (!defaultOption && mainOptionsRow.IsDictAssemblyNull() && !nullDict)
 					mainOptionsRow.DictAssembly = superior.DictAssembly;
-				if (!defaultOption && !mainOptionsRow.IsDictClassNull() && !nullDict)
+				if (!defaultOption && mainOptionsRow.IsDictClassNull() && !nullDict)
 					mainOptionsRow.DictClass = superior.DictClass;
-				if (!defaultOption && !mainOptionsRow.IsDictNameNull() && !nullDict)
+				if (!defaultOption && mainOptionsRow.IsDictNameNull() && !nullDict)
 					mainOptionsRow.DictName = superior.DictName;
 			}
 			// The loaded and defaulted state counts as unchanged, so Save writes only after later

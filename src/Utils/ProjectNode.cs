@@ -102,7 +102,7 @@ internal class ProjectNode : TreeNode
   {
     ImageIndex = 0;
     SelectedImageIndex = 0;
-    FileStream fs = asm.GetFile(resourceName);
+    FileStream fs = asm.GetFile(resourceName) ?? File.OpenRead(projectName);
     IntPtr iconHandle = IntPtr.Zero;
     try
     {
@@ -452,6 +452,7 @@ internal class ProjectNode : TreeNode
       return;
     }
     CloseRecursive(this);
+    if (CloseNode != null) CloseNode(this);
     Remove();
   }
 
@@ -480,6 +481,7 @@ internal class ProjectNode : TreeNode
       return;
     }
     TranslateRecursive(this);
+    if (resourcer != null) resourcer.TranslateAll();
   }
 
   /// <summary>
