@@ -41,9 +41,10 @@ namespace Localize.Net {
             this.updateColor = Color.FromKnownColor(KnownColor.Pink);
 
             this.dictionary = dictionary;
-            // Replaces the design-time type source with the live data; the "Dictionary" data
-            // member set at design time still selects the table.
+            // Replaces the design-time type source with the live data. The "Dictionary" data
+            // member is set again: Mono clears it when the design-time type is assigned.
             this.dictionaryBindingSource.DataSource = this.dictionary.DictStruct;
+            this.dictionaryBindingSource.DataMember = "Dictionary";
         }
 
         protected override void Dispose(bool disposing) {
