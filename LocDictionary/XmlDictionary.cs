@@ -196,13 +196,14 @@ namespace Localize.Net.Dictionary
 		}
 
 		/// <summary>
-		/// Replaces the row's second translations; null items are left out.
+		/// Replaces the row's second translations; null and empty items are left out (under Mono
+		/// the DictEdit grid may commit a blank row).
 		/// </summary>
 		public void UpdateSecondTranslates(LocDictStruct2.DictionaryRow row, string[] seconds)
 		{
 			List<string> texts = new List<string>();
 			foreach (string text in seconds)
-				if (text != null)
+				if (!string.IsNullOrEmpty(text))
 					texts.Add(text);
 
 			LocDictStruct2.SecondsRow[] old = row.GetSecondsRows();
