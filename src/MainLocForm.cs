@@ -2229,6 +2229,8 @@ namespace Localize.Net
 			if (dictManag != null) {
 			 Cursor.Current = Cursors.WaitCursor;
 			 DictionaryList dict = null;
+			 // An empty name takes the manager's own dictionary name.
+			 if (dictName.Length == 0) dictName = dictManag.DictionaryName;
 			 // An entry matching assembly, class, language and name is reused rather than opened a
 			 // second time.
 			 foreach (DictionaryList dl in dictListBinding) 
@@ -2237,8 +2239,6 @@ namespace Localize.Net
 				   break;
 				}
 			 if (dict == null) {
-				// An empty name takes the manager's own dictionary name.
-				if (dictName.Length == 0) dictName = dictManag.DictionaryName;
 				dict = new DictionaryList();
 				dict.Dictionary = dictManag.GetDictInstance();
 				dict.Dictionary.OpenName (dictName, lang);
