@@ -1112,6 +1112,9 @@ namespace Localize.Net
                 globalRow = null;
                 if (value != null)
                 {
+                    // The row is taken first: under Mono the new DataSource pushes its values into
+                    // the checkboxes at once, and their CheckedChanged handlers write to globalRow.
+                    globalRow = globalOptions.OptionsData.MainOptions[0];
                     bindingGlobal.DataSource = globalOptions.OptionsData;
                     ignoredGrid.DataSource = globalOptions.OptionsData;
                     designGrid.DataSource = globalOptions.OptionsData;
@@ -1119,7 +1122,6 @@ namespace Localize.Net
                     // is bound to at that moment.
                     ignoredGrid.Sort(iTextDataGridViewTextBoxColumn, ListSortDirection.Ascending);
                     designGrid.Sort(dTextDataGridViewTextBoxColumn, ListSortDirection.Ascending);
-                    globalRow = globalOptions.OptionsData.MainOptions[0];
                 }
             }
         }
