@@ -1753,8 +1753,9 @@ namespace Localize.Net
 			// CurrentChanged calls EnableActions, so the source is sorted and replaced while
 			// binding is suspended.
 			langListBinding.SuspendBinding();
-			langListBinding.Sort = "Name";
+			// The source comes before the sort: Mono refuses a sort on a list that cannot sort.
 			langListBinding.DataSource = LangList.LanguageSource;
+			langListBinding.Sort = "Name";
 			string lng = CultureInfo.CurrentCulture.Name;
 			if (Settings.Default.SelectedLang.Length > 0)
 			   lng = Settings.Default.SelectedLang;
