@@ -1711,6 +1711,9 @@ namespace Localize.Net
 			projectSplit.SplitterDistance = Settings.Default.projectSplitDistance;
 
 			nameDataGridViewTextBoxColumn.Width = Settings.Default.columnNameWidth;
+			// Mono's grid draws no cell text in a row lower than 17 pixels. The rows are made
+			// below, when the language source is bound, so they take this height.
+			langList.RowTemplate.Height = 18;
 			// An empty saved directory keeps the run directory as the start folder for the open
 			// dialog.
 			if (Settings.Default.WorkDirectory.Length > 0)
