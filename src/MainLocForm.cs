@@ -259,6 +259,11 @@ namespace Localize.Net
 				{
 					components.Dispose();
 				}
+				// The event log set up in the constructor watches its store for new entries. It
+				// is closed here: under Mono an open one fails in its finalizer when the process
+				// ends.
+				foreach (TraceListener listener in Trace.Listeners)
+					if (listener is EventLogTraceListener) listener.Close();
 			}
 			base.Dispose( disposing );
 		}
