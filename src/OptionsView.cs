@@ -1151,12 +1151,13 @@ namespace Localize.Net
                     // The directory can be changed only when the options are root options.
                     directoryGroup.Enabled = projectOptions.RootOptions;
                     projectOptionsTab.Text = projectOptions.OptionsName;
+                    // Taken first for the same reason as globalRow in GlobalOptions.
+                    projectRow = projectOptions.OptionsData.MainOptions[0];
                     bindingProject.DataSource = projectOptions.OptionsData;
                     projectIgnoredGrid.DataSource = projectOptions.OptionsData;
                     projectDesignGrid.DataSource = projectOptions.OptionsData;
                     projectIgnoredGrid.Sort(prjiTextDataGridViewTextBoxColumn, ListSortDirection.Ascending);
                     projectDesignGrid.Sort(prjdTextDataGridViewTextBoxColumn, ListSortDirection.Ascending);
-                    projectRow = projectOptions.OptionsData.MainOptions[0];
                 }
             }
         }
