@@ -261,6 +261,11 @@ namespace Localize.Net
 				{
 					components.Dispose();
 				}
+				// The event log set up in the constructor watches its store for new entries. It
+				// is closed here: under Mono an open one fails in its finalizer when the process
+				// ends.
+				foreach (TraceListener listener in Trace.Listeners)
+					if (listener is EventLogTraceListener) listener.Close();
 			}
 			base.Dispose( disposing );
 		}
@@ -1713,6 +1718,9 @@ namespace Localize.Net
 			projectSplit.SplitterDistance = Settings.Default.projectSplitDistance;
 
 			nameDataGridViewTextBoxColumn.Width = Settings.Default.columnNameWidth;
+			// Mono's grid draws no cell text in a row lower than 17 pixels. The rows are made
+			// below, when the language source is bound, so they take this height.
+			langList.RowTemplate.Height = 18;
 			// An empty saved directory keeps the run directory as the start folder for the open
 			// dialog.
 			if (Settings.Default.WorkDirectory.Length > 0)
@@ -1755,8 +1763,9 @@ namespace Localize.Net
 			// CurrentChanged calls EnableActions, so the source is sorted and replaced while
 			// binding is suspended.
 			langListBinding.SuspendBinding();
-			langListBinding.Sort = "Name";
+			// The source comes before the sort: Mono refuses a sort on a list that cannot sort.
 			langListBinding.DataSource = LangList.LanguageSource;
+			langListBinding.Sort = "Name";
 			string lng = CultureInfo.CurrentCulture.Name;
 			if (Settings.Default.SelectedLang.Length > 0)
 			   lng = Settings.Default.SelectedLang;
