@@ -56,32 +56,9 @@ namespace Localize.Net.Tests
 		}
 
 		/// <summary>
-		/// Answers the next message box (under Mono a form of System.Windows.Forms itself) with the
-		/// result, after the next step, if any, is set up.
-		/// </summary>
-		internal static void AnswerMessageBox(DialogResult result, Action next = null)
-		{
-			Timer timer = new Timer();
-			timer.Interval = 50;
-			timer.Tick += delegate
-			{
-				Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Assembly == typeof(Form).Assembly);
-				if (box != null)
-				{
-					timer.Stop();
-					timer.Dispose();
-					if (next != null)
-						next();
-					box.DialogResult = result;
-				}
-			};
-			timer.Start();
-		}
-
-		/// <summary>
 		/// Writes a translation row as the grid writes a typed row (index past the end: a new row).
 		/// </summary>
-		private static void SetTranslation(DictEdit edit, int index, string text)
+		internal static void SetTranslation(DictEdit edit, int index, string text)
 		{
 			BindingSource translations = (BindingSource)Grid(edit).DataSource;
 			DataRowView row = index < translations.Count ? (DataRowView)translations[index] : (DataRowView)translations.AddNew();
@@ -156,7 +133,7 @@ namespace Localize.Net.Tests
 				TextBox orig = (TextBox)edit.Controls.Find("origText", true)[0];
 				orig.Text = "x";
 				orig.Text = "";
-				AnswerMessageBox(DialogResult.OK, () => TestProgram.WhenShown<DictEdit>(again =>
+				TestProgram.AnswerMessageBox(DialogResult.OK, () => TestProgram.WhenShown<DictEdit>(again =>
 				{
 					keptOpen = true;
 					orig.Text = "Open";
@@ -195,7 +172,7 @@ namespace Localize.Net.Tests
 			dictionary.SaveDictionary();
 			DictPage page = new DictPage(dictionary);
 
-			AnswerMessageBox(DialogResult.Yes);
+			TestProgram.AnswerMessageBox(DialogResult.Yes);
 			page.Delete();
 
 			Assert.Null(dictionary.FindRow("en", "Open"));

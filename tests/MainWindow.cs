@@ -1,8 +1,12 @@
 using System;
 using System.Diagnostics;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Localize.Net.Dictionary;
 using Localize.Net.Properties;
+using Localize.Net.Utils;
 
 namespace Localize.Net.Tests
 {
@@ -19,6 +23,9 @@ namespace Localize.Net.Tests
 		public MainWindow()
 		{
 			TestProgram.Start();
+			// The language list is one list for the process, which Load sorts; a window closed
+			// earlier in the same process would still follow it.
+			typeof(LangList).GetField("languageSource", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 			Form = new MainLocForm();
 			Form.Show();
 			TestProgram.DoEvents();
@@ -63,7 +70,9 @@ namespace Localize.Net.Tests
 		{
 			if (!Form.IsDisposed)
 			{
-				Form.Close();
+				// Pages a test left modified are not saved.
+				using (TestProgram.AnswerMessageBox(DialogResult.No))
+					Form.Close();
 				Form.Dispose();
 			}
 			// Each window adds its trace listeners; the next window starts with none.
@@ -77,11 +86,51 @@ namespace Localize.Net.Tests
 		}
 
 		/// <summary>
-		/// Clears what earlier windows kept in the user settings.
+		/// Selects the target language in the language list.
 		/// </summary>
-		public static void ResetSettings()
+		public void SelectLanguage(string name)
 		{
+			BindingSource languages = Get<BindingSource>("langListBinding");
+			for (int i = 0; i < languages.Count; i++)
+				if (((LangList)languages[i]).Name == name) languages.Position = i;
+		}
+
+		/// <summary>
+		/// Opens the file for the selected language as File > Open does with the chosen file.
+		/// </summary>
+		public ProjectNode Open(string fileName)
+		{
+			Call("OpenProject", fileName, null);
+			TestProgram.DoEvents();
+			return Get<TreeView>("projectTree").Nodes.Cast<ProjectNode>().LastOrDefault();
+		}
+
+		/// <summary>
+		/// Selects the node and opens its resource page as a double-click does.
+		/// </summary>
+		public ResxPage OpenPage(ProjectNode node)
+		{
+			Get<TreeView>("projectTree").SelectedNode = node;
+			Execute("actionOpenResource");
+			return (ResxPage)Get<TabControl>("projectTab").SelectedTab;
+		}
+
+		/// <summary>
+		/// Starts each window without earlier user settings, and with the global options naming the
+		/// dictionary (none when name is null), so that opening a project asks for none.
+		/// </summary>
+		public static void Prepare(string dictionaryName)
+		{
+			TestProgram.Start();
 			Settings.Default.Reset();
+			string global = Path.Combine(TestProgram.Folder, "Localize.Net.exe");
+			File.Delete(global + ".options");
+			if (dictionaryName == null) return;
+			OptionSets options = new OptionSets(global, null, "*");
+			options.DictAssembly = "LocDictionary";
+			options.DictClass = typeof(XmlDictionary).FullName;
+			options.DictName = dictionaryName;
+			options.Save();
 		}
 	}
 }

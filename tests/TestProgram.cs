@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
@@ -54,7 +56,7 @@ namespace Localize.Net.Tests
 		/// Answers the next modal window of type T (a dialog or a message box, which is a Form
 		/// under Mono) once it shows: the action runs on it from the window's own message loop.
 		/// </summary>
-		public static void WhenShown<T>(Action<T> answer) where T : Form
+		public static Timer WhenShown<T>(Action<T> answer) where T : Form
 		{
 			Timer timer = new Timer();
 			timer.Interval = 50;
@@ -73,6 +75,33 @@ namespace Localize.Net.Tests
 				}
 			};
 			timer.Start();
+			return timer;
+		}
+
+		/// <summary>
+		/// Answers the next message box (under Mono a form of System.Windows.Forms itself) with the
+		/// result, after the next step, if any, is set up; seeText, if given, receives its text.
+		/// </summary>
+		public static Timer AnswerMessageBox(DialogResult result, Action next = null, Action<string> seeText = null)
+		{
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Assembly == typeof(Form).Assembly);
+				if (box != null)
+				{
+					timer.Stop();
+					timer.Dispose();
+					if (next != null)
+						next();
+					if (seeText != null)
+						seeText((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+					box.DialogResult = result;
+				}
+			};
+			timer.Start();
+			return timer;
 		}
 
 		/// <summary>
