@@ -1156,6 +1156,9 @@ namespace Localize.Net
                     bindingProject.DataSource = projectOptions.OptionsData;
                     projectIgnoredGrid.DataSource = projectOptions.OptionsData;
                     projectDesignGrid.DataSource = projectOptions.OptionsData;
+                    // Mono drops a grid's DataMember when the DataSource of a shown grid changes.
+                    projectIgnoredGrid.DataMember = "Ignored";
+                    projectDesignGrid.DataMember = "Designated";
                     projectIgnoredGrid.Sort(prjiTextDataGridViewTextBoxColumn, ListSortDirection.Ascending);
                     projectDesignGrid.Sort(prjdTextDataGridViewTextBoxColumn, ListSortDirection.Ascending);
                 }
