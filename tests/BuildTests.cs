@@ -88,11 +88,11 @@ namespace Localize.Net.Tests
 		[Fact]
 		public void Net20AssemblyGivesSatelliteWithTranslationsAndVersionInformation()
 		{
-			ProjectNode project = window.Open(TestInputs.EmitAssembly(Path.Combine(dir, "App20.dll"), "v2.0.50727", Forms(TestInputs.SampleValues())));
+			ProjectNode project = window.Open(TestInputs.EmitAssembly(Path.Combine(dir, "Build20.dll"), "v2.0.50727", Forms(TestInputs.SampleValues())));
 			Translate((ProjectNode)project.Nodes[0]);
 			Build(project.Nodes[1]);
 
-			string satellite = Path.Combine(dir, "de", "App20.resources.dll");
+			string satellite = Path.Combine(dir, "de", "Build20.resources.dll");
 			Assembly built = Assembly.LoadFile(satellite);
 			Assert.Equal("de", built.GetName().CultureInfo.Name);
 			Assert.Equal(new[] { "Form1.de.resources", "Other.de.resources" }, built.GetManifestResourceNames().OrderBy(n => n));
@@ -109,7 +109,7 @@ namespace Localize.Net.Tests
 		{
 			Dictionary<string, object> form1 = TestInputs.SampleValues();
 			form1["Data"] = new byte[] { 1, 2, 3 };
-			ProjectNode project = window.Open(TestInputs.EmitAssembly(Path.Combine(dir, "App11.exe"), "v1.1.4322", Forms(form1)));
+			ProjectNode project = window.Open(TestInputs.EmitAssembly(Path.Combine(dir, "Build11.exe"), "v1.1.4322", Forms(form1)));
 			Translate((ProjectNode)project.Nodes[0]);
 			Build(project);
 
@@ -120,7 +120,7 @@ namespace Localize.Net.Tests
 			Assert.False(built.ContainsKey("Data"));
 			string projectFile = Path.Combine(dir, "de", "project.txt");
 			string[] lines = File.ReadAllLines(projectFile);
-			Assert.Equal(new[] { "Project Name=App11.resources", "Language=de", "Product=Sample Product", "Product Version=1.2.3.4" }, lines.Take(4));
+			Assert.Equal(new[] { "Project Name=Build11.resources", "Language=de", "Product=Sample Product", "Product Version=1.2.3.4" }, lines.Take(4));
 			Assert.Contains(resx, lines);
 			Assert.Contains(Path.Combine(dir, "de", "Other.de.resx"), lines);
 			Assert.Contains("LocBuild011.exe \"" + projectFile + "\"", window.Results);

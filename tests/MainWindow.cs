@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -22,13 +23,20 @@ namespace Localize.Net.Tests
 
 		public MainWindow()
 		{
-			TestProgram.Start();
-			// The language list is one list for the process, which Load sorts; a window closed
-			// earlier in the same process would still follow it.
-			typeof(LangList).GetField("languageSource", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			NewLanguageList();
 			Form = new MainLocForm();
 			Form.Show();
 			TestProgram.DoEvents();
+		}
+
+		/// <summary>
+		/// The language list is one list for the process, which Load sorts; a window closed earlier
+		/// in the same process would still follow it.
+		/// </summary>
+		public static void NewLanguageList()
+		{
+			TestProgram.Start();
+			typeof(LangList).GetField("languageSource", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		}
 
 		public T Get<T>(string field)
@@ -75,7 +83,14 @@ namespace Localize.Net.Tests
 					Form.Close();
 				Form.Dispose();
 			}
-			// Each window adds its trace listeners; the next window starts with none.
+			CloseTrace();
+		}
+
+		/// <summary>
+		/// Each window adds its trace listeners; the next window starts with none.
+		/// </summary>
+		public static void CloseTrace()
+		{
 			foreach (TraceListener listener in Trace.Listeners)
 			{
 				EventLogTraceListener log = listener as EventLogTraceListener;
@@ -122,7 +137,13 @@ namespace Localize.Net.Tests
 		public static void Prepare(string dictionaryName)
 		{
 			TestProgram.Start();
-			Settings.Default.Reset();
+			foreach (SettingsProperty property in Settings.Default.Properties)
+			{
+				SettingsPropertyValue value = new SettingsPropertyValue(property);
+				value.SerializedValue = property.DefaultValue;
+				Settings.Default[property.Name] = value.PropertyValue;
+			}
+			Settings.Default.Save();
 			string global = Path.Combine(TestProgram.Folder, "Localize.Net.exe");
 			File.Delete(global + ".options");
 			if (dictionaryName == null) return;

@@ -211,7 +211,7 @@ namespace Localize.Net.Tests
 		public void TranslateAllTakesUntranslatedUnlockedRowsFromTheDictionary()
 		{
 			ProjectNode resx = window.Open(Resx("Form.resx"));
-			ProjectNode net20 = window.Open(TestInputs.EmitAssembly(Path.Combine(dir, "App20.dll"), "v2.0.50727", Forms()));
+			ProjectNode net20 = window.Open(TestInputs.EmitAssembly(Path.Combine(dir, "Translate20.dll"), "v2.0.50727", Forms()));
 			DictionaryTests.Add(Dictionary, "en", "Hello", "Hallo");
 			DictionaryTests.Add(Dictionary, "en", "Cancel", "Abbrechen");
 			DictionaryTests.Add(Dictionary, "en", "Font", "Schrift");
