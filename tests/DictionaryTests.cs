@@ -228,5 +228,46 @@ namespace Localize.Net.Tests
 			Assert.Null(dictionary.AutoTranslate("Close", "en"));
 			Assert.Null(dictionary.FindRow("en", "open"));
 		}
-	}
+			[Fact]
+		public void MainWindowOpensShowsSavesAndClosesADictionary()
+		{
+			MainWindow.Prepare(null);
+			using (MainWindow window = new MainWindow())
+			{
+				window.SelectLanguage("de");
+				TestProgram.WhenShown<SelectDictForm>(form =>
+				{
+					TestProgram.WhenShown<SingleTextEdit>(edit => { edit.Result = name; edit.AcceptButton.PerformClick(); });
+					((ToolStrip)form.Controls["toolStrip"]).Items["newDictNameBtn"].PerformClick();
+					((ListBox)form.Controls.Find("nameList", true)[0]).SelectedItem = name;
+					form.AcceptButton.PerformClick();
+				});
+				window.Execute("actionOpenDictionary");
+				BindingSource list = window.Get<BindingSource>("dictListBinding");
+				ILocDictionary dictionary = Assert.Single(list.Cast<DictionaryList>()).Dictionary;
+				Assert.Equal(name + " (de)", dictionary.OpenedName);
+
+				window.Execute("actionShowDictionary");
+				window.Execute("actionShowDictionary");
+				TabControl tabs = window.Get<TabControl>("projectTab");
+				Assert.Equal(2, tabs.TabCount);
+				DictPage page = (DictPage)tabs.SelectedTab;
+				Add(dictionary, "en", "Open", "Öffnen");
+				Assert.EndsWith("*", page.Text);
+				window.Execute("actionSave");
+				Assert.False(page.Text.EndsWith("*"));
+				Assert.Equal("Öffnen", Open(name, "de").FindRow("en", "Open").TranslText);
+
+				Add(dictionary, "en", "Close", "Schließen");
+				string asked = null;
+				TestProgram.AnswerMessageBox(DialogResult.No, null, text => asked = text);
+				window.Execute("actionClosePage");
+				Assert.Contains(name, asked);
+				Assert.Equal(1, tabs.TabCount);
+				Assert.Single(list);
+				window.Execute("actionCloseDictionary");
+				Assert.Empty(list);
+			}
+		}
+}
 }
