@@ -269,5 +269,5 @@ namespace Localize.Net.Tests
 				Assert.Empty(list);
 			}
 		}
-}
+	}
 }
