@@ -137,6 +137,13 @@ namespace Localize.Net.Tests
 			Assert.Equal(2, window.Get<TabControl>("projectTab").TabCount);
 
 			Select(page, "Title");
+			MethodInfo doubleClick = typeof(ResourcesView).GetMethod("stringGrid_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance);
+			object[] cell = new object[] { Grid(page), new DataGridViewCellEventArgs(1, 0) };
+			// OK at once takes the original, the default translation of a new entry.
+			TestProgram.WhenShown<DictEdit>(edit => edit.AcceptButton.PerformClick());
+			doubleClick.Invoke(page.Controls[0], cell);
+			Assert.Equal("Hello", Row(node, "Title").Translate);
+			Assert.Equal(TranslStatus.Original, Row(node, "Title").Status);
 			TestProgram.WhenShown<DictEdit>(edit =>
 			{
 				Assert.Equal("Hello", edit.Controls.Find("origText", true)[0].Text);
@@ -147,8 +154,7 @@ namespace Localize.Net.Tests
 				translations.EndEdit();
 				edit.AcceptButton.PerformClick();
 			});
-			typeof(ResourcesView).GetMethod("stringGrid_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
-				.Invoke(page.Controls[0], new object[] { Grid(page), new DataGridViewCellEventArgs(1, 0) });
+			doubleClick.Invoke(page.Controls[0], cell);
 			Assert.Equal("Hallo", Row(node, "Title").Translate);
 			Assert.Equal(TranslStatus.Design, Row(node, "Title").Status);
 			Assert.Equal("Hallo", Dictionary.FindRow("en", "Hello").TranslText);

@@ -179,7 +179,7 @@ namespace Localize.Net.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("1000, 700")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1200, 800")]
         public global::System.Drawing.Size FormSize {
             get {
                 return ((global::System.Drawing.Size)(this["FormSize"]));
@@ -406,7 +406,7 @@ namespace Localize.Net.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("480")]
+        [global::System.Configuration.DefaultSettingValueAttribute("640")]
         public int subSplitDistance {
             get {
                 return ((int)(this["subSplitDistance"]));
