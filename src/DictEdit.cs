@@ -29,6 +29,10 @@ namespace Localize.Net
 
             // Setting languageCombo.Text above raised TextChanged, so the flag is cleared again.
             modified = false;
+            // Mono's grid starts a new row as soon as it is bound, which takes the place of the
+            // rows added below: the grid is bound again once they are there.
+            translGrid.DataSource = null;
+            bindingTranslates.CancelEdit();
             dictEditSet.Clear();
             dRow = row;
             if (row != null)
@@ -54,6 +58,7 @@ namespace Localize.Net
             // Mono's grid starts a new row as soon as it is bound: the dialog starts on the first
             // translation instead.
             bindingTranslates.CancelEdit();
+            translGrid.DataSource = bindingTranslates;
             translGrid.Select();
         }
 
