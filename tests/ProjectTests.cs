@@ -174,6 +174,9 @@ namespace Localize.Net.Tests
 			window.Get<TreeView>("projectTree").SelectedNode = node;
 			window.Execute("actionClose");
 			Assert.Equal(1, window.Get<TabControl>("projectTab").TabCount);
+			// The project's dictionary is saved and closed with it.
+			Assert.Empty(window.Get<BindingSource>("dictListBinding"));
+			Assert.Equal("Hallo", DictionaryTests.Open(dictName, "de").FindRow("en", "Hello").TranslText);
 			node = window.Open(resx);
 			Assert.Equal("Hallo", Row(node, "Title").Translate);
 			Assert.Equal(TranslStatus.Design, Row(node, "Title").Status);

@@ -453,6 +453,7 @@ internal class ProjectNode : TreeNode
     }
     CloseRecursive(this);
     if (CloseNode != null) CloseNode(this);
+    projectOptions.WorkDictInstance = null;
     Remove();
   }
 
