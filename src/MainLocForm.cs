@@ -1811,7 +1811,7 @@ namespace Localize.Net
 			foreach (TabPage pg in projectTab.TabPages)
 				if ((pg is BasePage) && ((BasePage)pg).Modified)
 				  ((BasePage)pg).Close();
-			foreach (ProjectNode nd in projectTree.Nodes)
+			foreach (ProjectNode nd in new System.Collections.ArrayList(projectTree.Nodes))
 				nd.Close();
 			isClosing = false;
 

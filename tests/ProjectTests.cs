@@ -303,5 +303,15 @@ namespace Localize.Net.Tests
 			Assert.False(asked);
 			Assert.Same(Dictionary, node.ProjectOptions.WorkDictInstance);
 		}
+
+		[Fact]
+		public void ClosingTheWindowClosesEveryProject()
+		{
+			window.Open(Resx("A.resx"));
+			window.Open(Resx("B.resx"));
+			TreeView tree = window.Get<TreeView>("projectTree");
+			window.Form.Close();
+			Assert.Empty(tree.Nodes);
+		}
 	}
 }
