@@ -55,9 +55,6 @@ namespace Localize.Net
                 // A new entry starts with the original text as its default translation.
                 dictEditSet.EditTransl.AddEditTranslRow(true, origText);
             }
-            // Mono's grid starts a new row as soon as it is bound: the dialog starts on the first
-            // translation instead.
-            bindingTranslates.CancelEdit();
             translGrid.DataSource = bindingTranslates;
             translGrid.Select();
         }
