@@ -1,8 +1,9 @@
 // Stand-in for the outside ActionList component library, which no package registry serves. It
 // holds only the members that the program's forms call: an Action carries the state of a command
 // (text, image, checked, enabled, visible, shortcut, tool tip) and raises Execute; ActionList binds
-// menu items and tool strip buttons to actions, so that a click on a bound item raises the action's
-// Execute and every change of the action's state shows on each item bound to it.
+// menu items and tool strip buttons to actions, so that a click on a bound item, or its shortcut,
+// raises the action's Execute and every change of the action's state shows on each item bound to
+// it.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -15,7 +16,7 @@ namespace ActionList
 	/// <summary>
 	/// Binds tool strip items to actions.
 	/// </summary>
-	public class ActionList : Component
+	public class ActionList : Component, IMessageFilter
 	{
 		private readonly ActionCollection actions;
 		private readonly Dictionary<ToolStripItem, Action> bound = new Dictionary<ToolStripItem, Action>();
@@ -23,6 +24,7 @@ namespace ActionList
 		public ActionList()
 		{
 			actions = new ActionCollection(this);
+			Application.AddMessageFilter(this);
 		}
 
 		public ActionList(IContainer container) : this()
@@ -67,6 +69,32 @@ namespace ActionList
 		{
 			Action action;
 			if (bound.TryGetValue((ToolStripItem)sender, out action)) action.DoExecute(sender);
+		}
+
+		/// <summary>
+		/// The shortcut of an item on a context menu runs its action while the control that the
+		/// menu belongs to, or a control inside it, has the focus.
+		/// </summary>
+		public bool PreFilterMessage(ref Message m)
+		{
+			const int WM_KEYDOWN = 0x100, WM_SYSKEYDOWN = 0x104;
+			if (m.Msg != WM_KEYDOWN && m.Msg != WM_SYSKEYDOWN) return false;
+			Keys keys = (Keys)(int)m.WParam | Control.ModifierKeys;
+			for (Control control = Control.FromHandle(m.HWnd); control != null; control = control.Parent)
+				if (control.ContextMenuStrip != null)
+					foreach (KeyValuePair<ToolStripItem, Action> pair in bound)
+						if (pair.Key.Owner == control.ContextMenuStrip && pair.Value.ShortcutKeys == keys && pair.Value.Enabled && pair.Value.RightRun)
+						{
+							pair.Value.DoExecute(pair.Key);
+							return true;
+						}
+			return false;
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing) Application.RemoveMessageFilter(this);
+			base.Dispose(disposing);
 		}
 	}
 
