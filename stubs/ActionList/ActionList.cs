@@ -23,7 +23,7 @@ namespace ActionList
 
 		public ActionList()
 		{
-			actions = new ActionCollection(this);
+			actions = new ActionCollection();
 			Application.AddMessageFilter(this);
 		}
 
@@ -57,12 +57,6 @@ namespace ActionList
 			action.Items.Add(item);
 			item.Click += OnItemClick;
 			action.UpdateItem(item);
-		}
-
-		public Action GetAction(ToolStripItem item)
-		{
-			Action action;
-			return bound.TryGetValue(item, out action) ? action : null;
 		}
 
 		private void OnItemClick(object sender, EventArgs e)
@@ -100,22 +94,9 @@ namespace ActionList
 
 	public class ActionCollection : Collection<Action>
 	{
-		private readonly ActionList owner;
-
-		internal ActionCollection(ActionList owner)
-		{
-			this.owner = owner;
-		}
-
 		public void AddRange(Action[] actions)
 		{
 			foreach (Action action in actions) Add(action);
-		}
-
-		protected override void InsertItem(int index, Action item)
-		{
-			base.InsertItem(index, item);
-			item.Owner = owner;
 		}
 	}
 
@@ -146,9 +127,6 @@ namespace ActionList
 		{
 			if (container != null) container.Add(this);
 		}
-
-		[Browsable(false)]
-		public ActionList Owner { get; internal set; }
 
 		[Localizable(true)]
 		public string Text
