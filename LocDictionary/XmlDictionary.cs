@@ -145,10 +145,11 @@ namespace Localize.Net.Dictionary
 
 		/// <summary>
 		/// Renames the stored file of the language; with "*" the files of every language. A file
-		/// whose new name is taken already stays as it is.
+		/// whose new name is taken already, or that would get an empty name, stays as it is.
 		/// </summary>
 		public void Rename(string oldName, string newName, string language)
 		{
+			if (string.IsNullOrEmpty(newName)) return;
 			string storedName, storedLanguage;
 			foreach (string file in StoredFiles(oldName, language))
 			{

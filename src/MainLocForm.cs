@@ -2241,10 +2241,11 @@ namespace Localize.Net
 			 // An empty name takes the manager's own dictionary name.
 			 if (dictName.Length == 0) dictName = dictManag.DictionaryName;
 			 // An entry matching assembly, class, language and name is reused rather than opened a
-			 // second time.
+			 // second time, and counts one more reference, which its user releases on closing.
 			 foreach (DictionaryList dl in dictListBinding) 
 				if (dl.IsMyDictionary (dictManag.AssemblyName, dictManag.ClassName, lang, dictName)) {
 				   dict = dl;
+				   dl.Dictionary.AddRef();
 				   break;
 				}
 			 if (dict == null) {

@@ -213,6 +213,9 @@ namespace Localize.Net.Tests
 
 			Assert.Equal(new[] { name + "new" }, dictionary.GetNameList("de").Where(n => n.StartsWith(name)));
 			Assert.Equal("Öffnen", Open(name + "new", "de").AutoTranslate("Open", "en"));
+			// An empty name would leave a file that no list shows.
+			dictionary.Rename(name + "new", "", "de");
+			Assert.Contains(name + "new", dictionary.GetNameList("de"));
 		}
 
 		[Fact]

@@ -192,6 +192,29 @@ namespace Localize.Net.Tests
 		}
 
 		[Fact]
+		public void AListChangeAloneIsKeptForTheNextStart()
+		{
+			MainWindow.Prepare(dictName);
+			window = new MainWindow();
+			// Binding the tab marks the options changed; the first leave writes that.
+			Leave("globalOptionsTab");
+			Run("actionInsertGD", "Font");
+			Leave("globalOptionsTab");
+			window.Dispose();
+			window = new MainWindow();
+			Assert.Equal(new[] { "Font" }, Texts("designGrid", "dTextDataGridViewTextBoxColumn"));
+
+			Leave("globalOptionsTab");
+			DataGridView designated = View<DataGridView>("designGrid");
+			designated.CurrentCell = designated.Rows[0].Cells[1];
+			View<ActionList.Action>("actionDeleteGD").DoExecute(null);
+			Leave("globalOptionsTab");
+			window.Dispose();
+			window = new MainWindow();
+			Assert.Empty(Texts("designGrid", "dTextDataGridViewTextBoxColumn"));
+		}
+
+		[Fact]
 		public void ProjectOptionsAreEditedOnTheTabAndKeptForTheReopenedProject()
 		{
 			MainWindow.Prepare(dictName);

@@ -305,6 +305,23 @@ namespace Localize.Net.Tests
 		}
 
 		[Fact]
+		public void ADictionarySharedByTwoProjectsStaysListedUntilTheLastCloses()
+		{
+			ProjectNode first = window.Open(Resx("A.resx"));
+			ProjectNode second = window.Open(Resx("B.resx"));
+			TreeView tree = window.Get<TreeView>("projectTree");
+			tree.SelectedNode = first;
+			window.Execute("actionClose");
+			Assert.Same(second.ProjectOptions.WorkDictInstance, Dictionary);
+
+			DictionaryTests.Add(second.ProjectOptions.WorkDictInstance, "en", "Hello", "Hallo");
+			tree.SelectedNode = second;
+			window.Execute("actionClose");
+			Assert.Empty(window.Get<BindingSource>("dictListBinding"));
+			Assert.Equal("Hallo", DictionaryTests.Open(dictName, "de").AutoTranslate("Hello", "en"));
+		}
+
+		[Fact]
 		public void ClosingTheWindowClosesEveryProject()
 		{
 			window.Open(Resx("A.resx"));

@@ -17,6 +17,7 @@ namespace Localize.Net.Utils
         private string langName = "";
         private string optionsName = "";
         private bool changedDictionary = false;
+        private bool listsChanged = false;
         private bool rootOptions = false;
         private OptionsDataset optionsData = null;
         private OptionsDataset.MainOptionsRow mainOptionsRow = null;
@@ -81,6 +82,16 @@ namespace Localize.Net.Utils
 			// The loaded and defaulted state counts as unchanged, so Save writes only after later
 			// edits.
 			optionsData.AcceptChanges();
+			// The options tab commits each change of a list at once, so Save learns of it here.
+			optionsData.Ignored.RowChanged += new DataRowChangeEventHandler(List_Changed);
+			optionsData.Ignored.RowDeleted += new DataRowChangeEventHandler(List_Changed);
+			optionsData.Designated.RowChanged += new DataRowChangeEventHandler(List_Changed);
+			optionsData.Designated.RowDeleted += new DataRowChangeEventHandler(List_Changed);
+		}
+
+		private void List_Changed(object sender, DataRowChangeEventArgs e)
+		{
+			if (e.Action != DataRowAction.Commit) listsChanged = true;
 		}
             
         public void Close()
@@ -93,8 +104,9 @@ namespace Localize.Net.Utils
 	
         public void Save()
         {
-            if (optionsData.HasChanges())
+            if (optionsData.HasChanges() || listsChanged)
             {
+                listsChanged = false;
                 optionsData.AcceptChanges();
                 optionsData.WriteXml(fileName, XmlWriteMode.IgnoreSchema);
             }
