@@ -61,14 +61,29 @@ namespace Localize.Net.Utils
 					string[] dlls = Directory.GetFiles(path, "*.dll");
                     foreach(string dll in dlls)
                     {
-                        Assembly assembly = Assembly.LoadFile(dll);
+                        Assembly assembly;
+                        Type[] types;
+                        // A native DLL, or one whose types cannot be loaded, holds no plug-in and
+                        // is passed over.
+                        try
+                        {
+                            assembly = Assembly.LoadFile(dll);
 
-                        //Interate the types of the current assembly
-                        Type[] types = assembly.GetTypes();
+                            //Interate the types of the current assembly
+                            types = assembly.GetTypes();
+                        }
+                        catch(BadImageFormatException)
+                        {
+                            continue;
+                        }
+                        catch(ReflectionTypeLoadException)
+                        {
+                            continue;
+                        }
                         foreach(Type type in types)
                         {
-                            //If it is not an interface and implements ILocDictionary, then add to the list
-                            if(!type.IsInterface && iLoc.IsAssignableFrom(type))
+                            //If it is not an interface or an abstract class and implements ILocDictionary, then add to the list
+                            if(!type.IsInterface && !type.IsAbstract && iLoc.IsAssignableFrom(type))
                             {
                                 // Each implementation is one entry titled by its assembly's
                                 // AssemblyTitle. An assembly with several implementations gives

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using System.IO;
+using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using System.Reflection;
 using System.Resources;
@@ -58,6 +60,9 @@ namespace Localize.Net.Utils {
                     }
                 }
                 catch {
+                    // A store that cannot be read whole fails the load, so that it is not saved
+                    // again without the rows that were not read.
+                    throw;
                 }
                 finally {
                     rr.Close();
@@ -91,7 +96,7 @@ namespace Localize.Net.Utils {
                                 int fi = resources.IndexOfKey(row.Key);
                                 if (fi >= 0) {
                                     StoredRow rrow = resources.Values[fi];
-                                    if (rrow.Original.Equals(row.Original)) {
+                                    if (SameValue(rrow.Original, row.Original)) {
                                         row.RowLock = rrow.RowLock;
                                         row.Translate = rrow.Translate;
                                         if (rrow.Status == TranslStatus.InWork)
@@ -121,10 +126,28 @@ namespace Localize.Net.Utils {
                 }
             }
             catch {
+                // Resources that cannot be read fail the load, so that an empty list does not
+                // replace the stored translations.
+                throw;
             }
             finally {
                 Cursor.Current = Cursors.Default;
             }            
+        }
+
+        /// <summary>
+        /// A value of a class that compares by reference, such as a picture, is the same when its
+        /// serialized form is.
+        /// </summary>
+        private static bool SameValue(object stored, object value) {
+            if (stored.Equals(value)) return true;
+            if (stored.GetType() != value.GetType() || !stored.GetType().IsSerializable) return false;
+            BinaryFormatter formatter = new BinaryFormatter();
+            MemoryStream storedData = new MemoryStream();
+            MemoryStream valueData = new MemoryStream();
+            formatter.Serialize(storedData, stored);
+            formatter.Serialize(valueData, value);
+            return storedData.ToArray().SequenceEqual(valueData.ToArray());
         }
 
         public void Focus(bool focus) {

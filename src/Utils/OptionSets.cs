@@ -116,9 +116,9 @@ namespace Localize.Net.Utils
 	    {
 	        DictManager dictm = null;
 	        // The steps run in order. An empty DictClass first takes all three dictionary values
-	        // from the superior set. If it is still empty, the user is asked. Otherwise the
-	        // manager is looked up by assembly and class.
-	        if (DictClass.Length == 0)
+	        // from the superior set, if there is one. If it is still empty, the user is asked.
+	        // Otherwise the manager is looked up by assembly and class.
+	        if (DictClass.Length == 0 && superior != null)
 	        {
 	            DictAssembly = superior.DictAssembly;
 	            DictClass = superior.DictClass;
@@ -128,10 +128,11 @@ namespace Localize.Net.Utils
 	            dictm = SelectDictionary();
 	        if (dictm == null)
 	            dictm = DictManager.FindManager(DictAssembly, DictClass);
-	        // Without a manager, this set shares the superior's open instance. If a manager is
-	        // found but nothing handles OpenDictionary, the current instance stays.
+	        // Without a manager, this set shares the superior's open instance, or has none without
+	        // a superior. If a manager is found but nothing handles OpenDictionary, the current
+	        // instance stays.
 	        if (dictm == null)
-	            WorkDictInstance = superior.WorkDictInstance;
+	            WorkDictInstance = superior == null ? null : superior.WorkDictInstance;
 	        else
 	            if (OpenDictionary != null)
 	                WorkDictInstance = OpenDictionary(dictm, DictName, langName);

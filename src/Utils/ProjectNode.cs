@@ -79,6 +79,8 @@ internal class ProjectNode : TreeNode
   #region DLL Import
   [DllImport("shell32.dll")]
   private static extern IntPtr ExtractIcon(SafeHandle hInst, string exeName, uint iconIndex);
+  [DllImport("user32.dll")]
+  private static extern bool DestroyIcon(IntPtr hIcon);
   #endregion DLL Import
   #region private methods
   private bool AssignProjectOptions(OptionSets options)
@@ -123,6 +125,8 @@ internal class ProjectNode : TreeNode
     }
     finally
     {
+      // The image list keeps its own copy of the icon; the extracted handle is released.
+      if (iconHandle.ToInt64() > 0) DestroyIcon(iconHandle);
       if (fs != null) fs.Dispose();
     }
     // Product ----------
@@ -162,9 +166,8 @@ internal class ProjectNode : TreeNode
           node.projectOptions.OpenDictionary += OpenDictionary;
           node.projectOptions.CloseDictionary += CloseDictionary;
           node.projectOptions.CheckDictionary();
-          // The check reads this node's projectOptions, not node.projectOptions, so a child is
-          // skipped only when the root has no work dictionary.
-          if (projectOptions.WorkDictInstance == null)
+          // A child whose options give no work dictionary is skipped.
+          if (node.projectOptions.WorkDictInstance == null)
           {
             Trace.WriteLine(node.Text, Resources.NotDictionary);
             continue;
@@ -207,7 +210,7 @@ internal class ProjectNode : TreeNode
 
   /// <summary>
   /// Maps translation state to the node's background; any other state returns to the tree's own
-  /// background.
+  /// background (Empty), also while the node, being loaded, is in no tree yet.
   /// </summary>
   private void resourcer_StatusEvent(TranslStatus status)
   {
@@ -223,7 +226,7 @@ internal class ProjectNode : TreeNode
         this.BackColor = Statics.QuasiTranslColor;
         break;
       default:
-        this.BackColor = TreeView.BackColor;
+        this.BackColor = System.Drawing.Color.Empty;
         break;
     }
   }
@@ -562,8 +565,8 @@ internal class LocTypes
   #endregion private filelds
   #region constructors
   /// <summary>
-  /// Scans every DLL beside the executable and creates one instance of each non-interface type
-  /// implementing IPropertyEditor.
+  /// Scans every DLL beside the executable and creates one instance of each non-interface,
+  /// non-abstract type implementing IPropertyEditor.
   /// </summary>
   public LocTypes()
   {
@@ -573,11 +576,24 @@ internal class LocTypes
     string[] asmNames = Directory.GetFiles(Path.GetDirectoryName(Application.ExecutablePath), "*.dll");
     foreach (string fileName in asmNames)
     {
-      asm = Assembly.LoadFile(fileName);
-          Type[] types = asm.GetTypes();
+      Type[] types;
+      // A native DLL, or one whose types cannot be loaded, holds no editor and is passed over.
+      try
+      {
+        asm = Assembly.LoadFile(fileName);
+          types = asm.GetTypes();
+      }
+      catch (BadImageFormatException)
+      {
+        continue;
+      }
+      catch (ReflectionTypeLoadException)
+      {
+        continue;
+      }
           foreach (Type type in types)
           {
-            if (type.IsInterface || !baseType.IsAssignableFrom(type))
+            if (type.IsInterface || type.IsAbstract || !baseType.IsAssignableFrom(type))
               continue;
             Editors.IPropertyEditor editor = (Editors.IPropertyEditor)asm.CreateInstance(type.FullName);
             editor.GetProperties += new Localize.Net.Editors.EventGetProperties(OnGetProperties);
