@@ -42,6 +42,8 @@ namespace Localize.Net {
         }
 
         internal override void Close() {
+            // The dictionary outlives the page, so the page stops following its changes.
+            dictionary.Modified -= DoModified;
             frm.Close();
             if (CloseDictionary != null) CloseDictionary(dictionary);
             frm.Dispose();

@@ -190,11 +190,13 @@ namespace Localize.Net {
 
         /// <summary>
         /// Deleting several rows with the key raises this once per row. Only the first row asks,
-        /// and the other rows reuse the answer.
+        /// and the other rows reuse the answer. A No removes no row, so the flag is reset once
+        /// the key press is handled.
         /// </summary>
         private void dictGrid_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e) {
             if (!this.doRemove) {
                 this.canRemove = MessageBox.Show(Resources.DeleteItem, Resources.Question, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes;
+                if (!this.canRemove) this.BeginInvoke(new MethodInvoker(delegate { this.doRemove = false; }));
             }
             this.doRemove = true;
             e.Cancel = !this.canRemove;

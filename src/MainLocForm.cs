@@ -176,19 +176,24 @@ namespace Localize.Net
 			Stream logFile = File.Create (Path.Combine (runDirectory, "TraceLoc.txt"));
 			TextWriterTraceListener txtlog = new TextWriterTraceListener (logFile);
 			Trace.Listeners.Add(txtlog);
-			if (!EventLog.SourceExists ("MySource")) {
-				EventLog.CreateEventSource ("MySource", "MyCustomLog");
+			// A user without the rights to look up or create the source starts without the event
+			// log, so the trace reaches the file only.
+			try {
+				if (!EventLog.SourceExists ("MySource")) {
+					EventLog.CreateEventSource ("MySource", "MyCustomLog");
+				}
+				EventLog lg = new EventLog();
+				lg.Log = "MyCustomLog";
+				lg.Source = "MySource";
+				// Every trace entry written to the event log is echoed into resultsBox. This is how
+				// exception messages traced in OpenProject reach the user.
+				lg.EntryWritten += new EntryWrittenEventHandler (log_EntryWritten);
+				lg.EnableRaisingEvents = true;
+				EventLogTraceListener eventLog = new EventLogTraceListener ();
+				eventLog.EventLog = lg;
+				Trace.Listeners.Add (eventLog);
+			} catch (System.Security.SecurityException) {
 			}
-			EventLog lg = new EventLog();
-			lg.Log = "MyCustomLog";
-			lg.Source = "MySource";
-			// Every trace entry written to the event log is echoed into resultsBox. This is how
-			// exception messages traced in OpenProject reach the user.
-			lg.EntryWritten += new EntryWrittenEventHandler (log_EntryWritten);
-			lg.EnableRaisingEvents = true;
-			EventLogTraceListener eventLog = new EventLogTraceListener ();
-			eventLog.EventLog = lg;
-			Trace.Listeners.Add (eventLog);
 			// Each trace write is flushed at once, so the file stays complete even if the process
 			// ends abruptly.
 			Trace.AutoFlush = true;
@@ -1665,6 +1670,7 @@ namespace Localize.Net
 			this.Name = "MainLocForm";
 			this.helpProvider.SetShowHelp(this, ((bool)(resources.GetObject("$this.ShowHelp"))));
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainLocForm_FormClosing);
+			this.Closed += new System.EventHandler(this.MainLocForm_Closed);
 			this.Load += new System.EventHandler(this.MainLocForm_Load);
 			this.mainSplit.Panel1.ResumeLayout(false);
 			this.mainSplit.Panel2.ResumeLayout(false);
@@ -1772,9 +1778,10 @@ namespace Localize.Net
 			langListBinding.ResumeBinding();
 			langListBinding.MoveFirst();
 			// Advances the current row until its Name equals lng. lng is the saved selection, or
-			// the current culture's name when nothing was saved. The loop assumes that name is in
-			// the language list.
-			while (((LangList) langListBinding.Current).Name.CompareTo (lng) != 0)
+			// the current culture's name when nothing was saved. A name that is not in the
+			// language list leaves the last row selected.
+			while (langListBinding.Position < langListBinding.Count - 1 &&
+			       ((LangList) langListBinding.Current).Name.CompareTo (lng) != 0)
 			   langListBinding.MoveNext();			
 
 			langList.Select();
@@ -2300,6 +2307,8 @@ namespace Localize.Net
 				  EnableActions();
 				}
 			   } catch (System.Exception ex) {
+				// The tree leaves its update mode, which a failed analysis did not end.
+				projectTree.EndUpdate();
 				// Open failures are only traced, so they appear in the results box and not in a
 				// dialog.
 				Trace.WriteLine (ex.Message);

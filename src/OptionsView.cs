@@ -1135,15 +1135,16 @@ namespace Localize.Net
             {
                 projectOptions = value;
                 // A null value rebinds everything to the empty designer dataset, so no control
-                // keeps showing or writing rows of the previous project.
+                // keeps showing or writing rows of the previous project. The row is let go first,
+                // so that the handlers the rebinding fires write nothing into it.
                 if (value == null)
                 {
+                    projectRow = null;
                     projectOptionsSplit.Visible = false;
                     projectOptionsTab.Text = "[]";
                     bindingProject.DataSource = projectData;
                     projectIgnoredGrid.DataSource = projectData;
                     projectDesignGrid.DataSource = projectData;
-                    projectRow = null;
                 }
                 else
                 {
@@ -1208,6 +1209,7 @@ namespace Localize.Net
                 {
                     MainOptionsRow.Directory = folderBrowserDialog.SelectedPath;
                 }
+                folderBrowserDialog.Dispose();
             }
         }
 
@@ -1406,26 +1408,27 @@ namespace Localize.Net
         }
 
         /// <summary>
-        /// Writes go to projectRow, which is null while no project options are set.
+        /// Writes go to projectRow, which is null while no project options are set; then nothing
+        /// is written.
         /// </summary>
         private void ignoredBox_CheckedChanged(object sender, EventArgs e)
         {
-            projectRow.Ignored = ignoredBox.Checked;
+            if (projectRow != null) projectRow.Ignored = ignoredBox.Checked;
         }
 
         private void designatedBox_CheckedChanged(object sender, EventArgs e)
         {
-            projectRow.Designated = designatedBox.Checked;
+            if (projectRow != null) projectRow.Designated = designatedBox.Checked;
         }
 
         private void autoTranslBox_CheckedChanged(object sender, EventArgs e)
         {
-            projectRow.AutoTransl = autoTranslBox.Checked;
+            if (projectRow != null) projectRow.AutoTransl = autoTranslBox.Checked;
         }
 
         private void emptyBox_CheckedChanged(object sender, EventArgs e)
         {
-            projectRow.EmptyLines = emptyBox.Checked;
+            if (projectRow != null) projectRow.EmptyLines = emptyBox.Checked;
         }
 
         /// <summary>
@@ -1434,7 +1437,7 @@ namespace Localize.Net
         /// </summary>
         private void directoryEdit_TextChanged(object sender, EventArgs e)
         {
-            projectRow.Directory = directoryEdit.Text;
+            if (projectRow != null) projectRow.Directory = directoryEdit.Text;
         }
        #endregion
     }

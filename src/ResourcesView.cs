@@ -196,7 +196,8 @@ namespace Localize.Net
 				// colour on the Original cell. Other rows keep the column defaults.
 				if (r.TypeIndex < 0)
 				{
-					e.CellStyle.Font = new Font(e.CellStyle.Font, FontStyle.Italic);
+					if (italicFont == null) italicFont = new Font(e.CellStyle.Font, FontStyle.Italic);
+					e.CellStyle.Font = italicFont;
 
 					// Selected cells keep the grid's selection colours.
 					if ((e.State & DataGridViewElementStates.Selected) == 0)
@@ -219,7 +220,8 @@ namespace Localize.Net
 
 				if (r.TypeIndex < 0)
 				{
-					e.CellStyle.Font = new Font(e.CellStyle.Font, FontStyle.Italic);
+					if (italicFont == null) italicFont = new Font(e.CellStyle.Font, FontStyle.Italic);
+					e.CellStyle.Font = italicFont;
 
 					if ((e.State & DataGridViewElementStates.Selected) == 0)
 					{
@@ -262,8 +264,8 @@ namespace Localize.Net
 				var selectedRows = grid.SelectedRows;
 
 				// With no whole rows selected, as in cell selection, the action falls back to the
-				// binding source's current row.
-				if (selectedRows.Count == 0)
+				// binding source's current row, which an empty grid does not have.
+				if (selectedRows.Count == 0 && ((BindingSource)grid.DataSource).Current != null)
 					resourcer.RestoreRow((ResourceRow)((BindingSource)grid.DataSource).Current);
 				else
 				{
@@ -311,7 +313,8 @@ namespace Localize.Net
 			{
 				var selectedRows = grid.SelectedRows;
 
-				if (selectedRows.Count == 0)
+				// An empty grid has no current row, and nothing is locked.
+				if (selectedRows.Count == 0 && ((BindingSource)grid.DataSource).Current != null)
 					((ResourceRow)((BindingSource)grid.DataSource).Current).RowLock = locking;
 				else
 				{
@@ -352,6 +355,7 @@ namespace Localize.Net
 			{
 				components.Dispose();
 			}
+			if (disposing && italicFont != null) italicFont.Dispose();
 			base.Dispose(disposing);
 		}
 
@@ -596,6 +600,8 @@ namespace Localize.Net
 		private string pageName;
 		private ProjectNode node;
 		private LocResourcer resourcer;
+		// The italic font of rows without an editor, made once for both grids.
+		private Font italicFont = null;
 
 		private TabPage tabString; private DataGridView stringGrid;
 		private TabPage tabProperty; private DataGridView propertyGrid;

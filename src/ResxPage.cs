@@ -24,6 +24,8 @@ namespace Localize.Net {
 		}
 
 		internal override void Close() {
+			// The resourcer outlives the page, so the page stops following its changes.
+			this.keptNode.Resourcer.ModifiedEvent -= this.DoModified;
 			this.frm.Close();
 			this.frm.Dispose();
 		}

@@ -132,6 +132,7 @@ namespace Localize.Net
 
 					RefreshNameList();
 				}
+				ste.Dispose();
 			}
 		}
 
@@ -168,6 +169,7 @@ namespace Localize.Net
 					manager.WorkDictInstance.Rename(oldPrefix, ste.Result, langName);
 					RefreshNameList();
 				}
+				ste.Dispose();
 			}
 		}
 

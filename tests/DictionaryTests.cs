@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Localize.Net.Dictionary;
 using Localize.Net.Utils;
@@ -260,6 +261,19 @@ namespace Localize.Net.Tests
 				window.Execute("actionSave");
 				Assert.False(page.Text.EndsWith("*"));
 				Assert.Equal("Öffnen", Open(name, "de").FindRow("en", "Open").TranslText);
+
+				// The key deletes through the grid's UserDeletingRow, which asks again after a No.
+				DataGridView grid = (DataGridView)page.Controls.Find("dictGrid", true)[0];
+				MethodInfo deleting = typeof(DataGridView).GetMethod("OnUserDeletingRow", BindingFlags.NonPublic | BindingFlags.Instance);
+				DataGridViewRowCancelEventArgs no = new DataGridViewRowCancelEventArgs(grid.Rows[0]);
+				TestProgram.AnswerMessageBox(DialogResult.No);
+				deleting.Invoke(grid, new object[] { no });
+				Assert.True(no.Cancel);
+				TestProgram.DoEvents();
+				DataGridViewRowCancelEventArgs yes = new DataGridViewRowCancelEventArgs(grid.Rows[0]);
+				TestProgram.AnswerMessageBox(DialogResult.Yes);
+				deleting.Invoke(grid, new object[] { yes });
+				Assert.False(yes.Cancel);
 
 				Add(dictionary, "en", "Close", "Schließen");
 				string asked = null;

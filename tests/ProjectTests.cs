@@ -2,9 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Drawing;
 using System.Reflection;
+using System.Reflection.Emit;
+using System.Resources;
 using System.Windows.Forms;
 using Localize.Net.Dictionary;
+using Localize.Net.LocEditors;
 using Localize.Net.Utils;
 using Xunit;
 
@@ -202,6 +206,7 @@ namespace Localize.Net.Tests
 			foreach (ResourceRow row in first.ResManager.Where(r => r.Original is string))
 				first.TranslateSingleRow(row, "<" + row.Original + ">");
 			first.ResManager.Single(r => r.Key == "Button.Text").Status = TranslStatus.InWork;
+			first.ResManager.Single(r => r.Key == "Picture.Image").Translate = new Bitmap(8, 8);
 			first.SaveStored();
 
 			values["Title"] = "Hello world";
@@ -214,6 +219,8 @@ namespace Localize.Net.Tests
 			Assert.Equal(TranslStatus.InWork, changed.Status);
 			Assert.Equal("<Font>", second.ResManager.Single(r => r.Key == "Label.Text").Translate);
 			Assert.Equal(TranslStatus.Translated, second.ResManager.Single(r => r.Key == "Button.Text").Status);
+			// A picture, which compares by reference, gets its stored translation back too.
+			Assert.Equal(new Size(8, 8), ((Bitmap)second.ResManager.Single(r => r.Key == "Picture.Image").Translate).Size);
 		}
 
 		[Fact]
@@ -261,6 +268,7 @@ namespace Localize.Net.Tests
 			TestProgram.AnswerMessageBox(DialogResult.No);
 			window.Execute("actionClosePage");
 			Assert.DoesNotContain(page, tabs.TabPages.Cast<TabPage>());
+			ResxPage closed = page;
 
 			page = window.OpenPage(node);
 			Select(page, "Title");
@@ -270,7 +278,89 @@ namespace Localize.Net.Tests
 			window.Execute("actionClose");
 			Assert.Equal(1, tabs.TabCount);
 			Assert.Empty(window.Get<TreeView>("projectTree").Nodes);
+			// The page closed earlier no longer follows the resourcer, which the save cleared.
+			Assert.EndsWith("*", closed.Text);
 			Assert.Equal(TranslStatus.Translated, Row(window.Open(Path.Combine(dir, "Form.resx")), "Title").Status);
+		}
+
+		[Fact]
+		public void LockAndRestoreOnAnEmptyGridChangeNothing()
+		{
+			Dictionary<string, object> values = new Dictionary<string, object>();
+			values["Title"] = "Hello";
+			ResxPage page = window.OpenPage(window.Open(TestInputs.WriteResx(Path.Combine(dir, "Strings.resx"), values)));
+			((TabControl)page.Controls.Find("tabResources", true)[0]).SelectedIndex = 1;
+			window.Execute("actionLockSelected");
+			window.Execute("actionRestoreOriginal");
+			Assert.False(page.Text.EndsWith("*"));
+		}
+
+		[Fact]
+		public void AFileOrStoreThatCannotBeReadFailsTheOpenAndKeepsTheStore()
+		{
+			TreeView tree = window.Get<TreeView>("projectTree");
+			string broken = Path.Combine(dir, "Broken.dll");
+			File.WriteAllText(broken, "no assembly");
+			Assert.Null(window.Open(broken));
+			// The tree has left the update mode that the open began.
+			Assert.Equal(0, typeof(TreeView).GetField("update_stack", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tree));
+
+			string resx = Resx("Form.resx");
+			ProjectNode node = window.Open(resx);
+			node.Resourcer.TranslateSingleRow(Row(node, "Title"), "Hallo");
+			node.Resourcer.SaveStored();
+			tree.SelectedNode = node;
+			window.Execute("actionClose");
+			string store = Path.Combine(dir, "Loc_de", "Form.store");
+			byte[] stored = File.ReadAllBytes(store);
+			string text = File.ReadAllText(resx);
+			File.WriteAllText(resx, text.Substring(0, text.Length / 2));
+			Assert.Null(window.Open(resx));
+			Assert.Equal(stored, File.ReadAllBytes(store));
+
+			File.WriteAllText(resx, text);
+			using (ResourceWriter writer = new ResourceWriter(store))
+			{
+				writer.AddResource("Button.Text", "no stored row");
+				writer.AddResource("Title", Row(node, "Title"));
+			}
+			stored = File.ReadAllBytes(store);
+			Assert.Null(window.Open(resx));
+			Assert.Equal(stored, File.ReadAllBytes(store));
+		}
+
+		private static void ResetPlugIns()
+		{
+			typeof(DictManager).GetField("dictManagerList", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			typeof(LocTypes).GetField("locEditors", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		}
+
+		[Fact]
+		public void OpenFindsThePlugInsAmongDllsThatHoldNone()
+		{
+			string native = Path.Combine(TestProgram.Folder, "Native.dll");
+			string abstracts = Path.Combine(TestProgram.Folder, "AbstractPlugIns.dll");
+			try
+			{
+				File.WriteAllBytes(native, new byte[] { 0x7f, (byte)'E', (byte)'L', (byte)'F', 2, 1, 1, 0 });
+				AssemblyBuilder ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("AbstractPlugIns"), AssemblyBuilderAccess.Save, TestProgram.Folder);
+				ModuleBuilder mb = ab.DefineDynamicModule("AbstractPlugIns.dll", "AbstractPlugIns.dll");
+				mb.DefineType("Sample.AbstractDictionary", TypeAttributes.Public | TypeAttributes.Abstract, typeof(XmlDictionary)).CreateType();
+				mb.DefineType("Sample.AbstractEditor", TypeAttributes.Public | TypeAttributes.Abstract, typeof(PropertyEditor)).CreateType();
+				ab.Save("AbstractPlugIns.dll");
+				ResetPlugIns();
+
+				ProjectNode node = window.Open(Resx("Form.resx"));
+				Assert.Equal(dictName + " (de)", node.ProjectOptions.WorkDictInstance.OpenedName);
+				Assert.True(Row(node, "Button.Size").TypeIndex >= 0);
+				Assert.Single(DictManager.DictManagerList);
+			}
+			finally
+			{
+				File.Delete(native);
+				File.Delete(abstracts);
+				ResetPlugIns();
+			}
 		}
 
 		[Fact]

@@ -47,6 +47,12 @@ namespace Localize.Net.Tests
 				Assert.Equal(new Size(900, 600), window.Form.Size);
 				Assert.Equal(200, window.Get<SplitContainer>("mainSplit").SplitterDistance);
 			}
+
+			// A saved language that the list lacks still lets the window start.
+			Settings.Default.SelectedLang = "xx-NONE";
+			using (MainWindow window = new MainWindow())
+				Assert.NotNull(window.Get<BindingSource>("langListBinding").Current);
+			MainWindow.Prepare(null);
 		}
 	}
 }
