@@ -210,7 +210,7 @@ internal class ProjectNode : TreeNode
 
   /// <summary>
   /// Maps translation state to the node's background; any other state returns to the tree's own
-  /// background (Empty), also while the node, being loaded, is in no tree yet.
+  /// background through the empty colour, which needs no tree while the node is being loaded.
   /// </summary>
   private void resourcer_StatusEvent(TranslStatus status)
   {
@@ -581,7 +581,7 @@ internal class LocTypes
       try
       {
         asm = Assembly.LoadFile(fileName);
-          types = asm.GetTypes();
+        types = asm.GetTypes();
       }
       catch (BadImageFormatException)
       {
