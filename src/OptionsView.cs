@@ -772,7 +772,7 @@ namespace Localize.Net
             resources.ApplyResources(this.actionInsertGI, "actionInsertGI");
             this.actionInsertGI.RightRun = true;
             this.actionInsertGI.RightVisible = true;
-            this.actionInsertGI.ShortcutKeys = System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.MButton | System.Windows.Forms.Keys.Back | System.Windows.Forms.Keys.Space | System.Windows.Forms.Keys.Control;
+            this.actionInsertGI.ShortcutKeys = System.Windows.Forms.Keys.Insert | System.Windows.Forms.Keys.Control;
             this.actionInsertGI.Tag = null;
             this.actionInsertGI.ToolTipText = null;
             this.actionInsertGI.Visible = true;
@@ -784,7 +784,7 @@ namespace Localize.Net
             resources.ApplyResources(this.actionDeleteGI, "actionDeleteGI");
             this.actionDeleteGI.RightRun = true;
             this.actionDeleteGI.RightVisible = true;
-            this.actionDeleteGI.ShortcutKeys = System.Windows.Forms.Keys.RButton | System.Windows.Forms.Keys.MButton | System.Windows.Forms.Keys.Back | System.Windows.Forms.Keys.Space | System.Windows.Forms.Keys.Control;
+            this.actionDeleteGI.ShortcutKeys = System.Windows.Forms.Keys.Delete | System.Windows.Forms.Keys.Control;
             this.actionDeleteGI.Tag = null;
             this.actionDeleteGI.ToolTipText = null;
             this.actionDeleteGI.Visible = true;
@@ -808,7 +808,7 @@ namespace Localize.Net
             resources.ApplyResources(this.actionInsertGD, "actionInsertGD");
             this.actionInsertGD.RightRun = true;
             this.actionInsertGD.RightVisible = true;
-            this.actionInsertGD.ShortcutKeys = System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.MButton | System.Windows.Forms.Keys.Back | System.Windows.Forms.Keys.Space | System.Windows.Forms.Keys.Alt;
+            this.actionInsertGD.ShortcutKeys = System.Windows.Forms.Keys.Insert | System.Windows.Forms.Keys.Alt;
             this.actionInsertGD.Tag = null;
             this.actionInsertGD.ToolTipText = null;
             this.actionInsertGD.Visible = true;
@@ -820,7 +820,7 @@ namespace Localize.Net
             resources.ApplyResources(this.actionDeleteGD, "actionDeleteGD");
             this.actionDeleteGD.RightRun = true;
             this.actionDeleteGD.RightVisible = true;
-            this.actionDeleteGD.ShortcutKeys = System.Windows.Forms.Keys.RButton | System.Windows.Forms.Keys.MButton | System.Windows.Forms.Keys.Back | System.Windows.Forms.Keys.Space | System.Windows.Forms.Keys.Alt;
+            this.actionDeleteGD.ShortcutKeys = System.Windows.Forms.Keys.Delete | System.Windows.Forms.Keys.Alt;
             this.actionDeleteGD.Tag = null;
             this.actionDeleteGD.ToolTipText = null;
             this.actionDeleteGD.Visible = true;
@@ -844,7 +844,7 @@ namespace Localize.Net
             resources.ApplyResources(this.actionInsertPI, "actionInsertPI");
             this.actionInsertPI.RightRun = true;
             this.actionInsertPI.RightVisible = true;
-            this.actionInsertPI.ShortcutKeys = System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.MButton | System.Windows.Forms.Keys.Back | System.Windows.Forms.Keys.Space | System.Windows.Forms.Keys.Control;
+            this.actionInsertPI.ShortcutKeys = System.Windows.Forms.Keys.Insert | System.Windows.Forms.Keys.Control;
             this.actionInsertPI.Tag = null;
             this.actionInsertPI.ToolTipText = null;
             this.actionInsertPI.Visible = true;
@@ -856,7 +856,7 @@ namespace Localize.Net
             resources.ApplyResources(this.actionDeletePI, "actionDeletePI");
             this.actionDeletePI.RightRun = true;
             this.actionDeletePI.RightVisible = true;
-            this.actionDeletePI.ShortcutKeys = System.Windows.Forms.Keys.RButton | System.Windows.Forms.Keys.MButton | System.Windows.Forms.Keys.Back | System.Windows.Forms.Keys.Space | System.Windows.Forms.Keys.Control;
+            this.actionDeletePI.ShortcutKeys = System.Windows.Forms.Keys.Delete | System.Windows.Forms.Keys.Control;
             this.actionDeletePI.Tag = null;
             this.actionDeletePI.ToolTipText = null;
             this.actionDeletePI.Visible = true;
@@ -880,7 +880,7 @@ namespace Localize.Net
             resources.ApplyResources(this.actionInsertPD, "actionInsertPD");
             this.actionInsertPD.RightRun = true;
             this.actionInsertPD.RightVisible = true;
-            this.actionInsertPD.ShortcutKeys = System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.MButton | System.Windows.Forms.Keys.Back | System.Windows.Forms.Keys.Space | System.Windows.Forms.Keys.Alt;
+            this.actionInsertPD.ShortcutKeys = System.Windows.Forms.Keys.Insert | System.Windows.Forms.Keys.Alt;
             this.actionInsertPD.Tag = null;
             this.actionInsertPD.ToolTipText = null;
             this.actionInsertPD.Visible = true;
@@ -892,7 +892,7 @@ namespace Localize.Net
             resources.ApplyResources(this.actionDeletePD, "actionDeletePD");
             this.actionDeletePD.RightRun = true;
             this.actionDeletePD.RightVisible = true;
-            this.actionDeletePD.ShortcutKeys = System.Windows.Forms.Keys.RButton | System.Windows.Forms.Keys.MButton | System.Windows.Forms.Keys.Back | System.Windows.Forms.Keys.Space | System.Windows.Forms.Keys.Alt;
+            this.actionDeletePD.ShortcutKeys = System.Windows.Forms.Keys.Delete | System.Windows.Forms.Keys.Alt;
             this.actionDeletePD.Tag = null;
             this.actionDeletePD.ToolTipText = null;
             this.actionDeletePD.Visible = true;

@@ -164,7 +164,7 @@ namespace Localize.Net.Utils {
             resProperties.Clear();
             foreach (ResourceRow row in resManager) {
                 if (options.EmptyLines && row.Original is string && ((string)row.Original).Length == 0) {
-                    row.Visibility = 255;
+                    row.Visibility = (byte)Visibility.Hidden;
                     row.Translate = row.Original;
                     continue;
                 }
@@ -172,7 +172,7 @@ namespace Localize.Net.Utils {
                 // Set visibility rows
                 if (row.Visibility == (byte)Visibility.ByDesignated)
                     row.Status = TranslStatus.InWork;
-                row.Visibility = 0;
+                row.Visibility = (byte)Visibility.Visible;
 
                 if (row.Original is string && options.IsDesignated((string)row.Original)) { // Designated filter
                     row.Visibility = (byte)Visibility.ByDesignated;
@@ -181,12 +181,12 @@ namespace Localize.Net.Utils {
                 }
 
                 if (options.IsIgnored(row.Key)) { // Ignored filter
-                    row.Visibility = 255;
+                    row.Visibility = (byte)Visibility.Hidden;
                     row.Translate = row.Original;
                     row.Status = TranslStatus.InWork;
                 }
 
-                if (row.Visibility < 255) {
+                if (row.Visibility < (byte)Visibility.Hidden) {
                     if (row.Original is string) { // Strings
                         resStrings.Add(row);
                     }
