@@ -22,11 +22,10 @@ namespace Localize.Net {
 		public AboutForm() {
 			InitializeComponent();
 
-      Assembly ass = Assembly.GetExecutingAssembly();
-      programLabel.Text = ((AssemblyTitleAttribute)ass.GetCustomAttributes(typeof(AssemblyTitleAttribute), false)[0]).Title;
-      AssemblyName assN = ass.GetName();
-      versionValLabel.Text = assN.Version.ToString();
-      copyrightLabel.Text = ((AssemblyCopyrightAttribute)ass.GetCustomAttributes(typeof(AssemblyCopyrightAttribute), false)[0]).Copyright;
+      Assembly assembly = Assembly.GetExecutingAssembly();
+      programLabel.Text = ((AssemblyTitleAttribute)assembly.GetCustomAttributes(typeof(AssemblyTitleAttribute), false)[0]).Title;
+      versionValLabel.Text = assembly.GetName().Version.ToString();
+      copyrightLabel.Text = ((AssemblyCopyrightAttribute)assembly.GetCustomAttributes(typeof(AssemblyCopyrightAttribute), false)[0]).Copyright;
 		}
 
 		private void webLabel_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e) {

@@ -95,7 +95,6 @@ namespace Localize.Net
                 }
                 else //если все правильно
                 {
-                    LocDictStruct2 sLocDict = dictionary.DictStruct;
                     if (dRow == null)
                         dRow = dictionary.NewDictionaryRow(languageCombo.Text, origText.Text);
                     // GetTranslText must run before seconds is built, since it may mark row 0 as

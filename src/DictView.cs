@@ -220,8 +220,7 @@ namespace Localize.Net {
             // Selected rows are removed straight from the table, while a lone current row goes
             // through the dictionary.
             if (this.dictionaryBindingSource.Current != null || this.dictGrid.SelectedRows.Count > 0) {
-                bool rsl = MessageBox.Show(Resources.DeleteItem, Resources.Question, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes;
-                if (rsl) {
+                if (MessageBox.Show(Resources.DeleteItem, Resources.Question, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes) {
                     if (this.dictGrid.SelectedRows.Count > 0) {
                         foreach (DataGridViewRow row in this.dictGrid.SelectedRows) {
                             ((DataRowView)this.dictionaryBindingSource[row.Index]).Row.Delete();

@@ -1940,7 +1940,6 @@ namespace Localize.Net
 				DictionaryList cur = (DictionaryList) dictListBinding.Current;
 				if (cur.DictPage != null)  projectTab.SelectedTab = cur.DictPage;
 				else {
-					ILocDictionary ld = ((DictionaryList) dictListBinding.Current).Dictionary;
 					DictPage dp = new DictPage(cur.Dictionary);
 					dp.CloseDictionary += new EventCloseDictionary (OnCloseDictionary);
 					dp.GridContextMenu = dictEditMenu;

@@ -379,7 +379,6 @@ namespace Localize.Net
 			DataGridViewCellStyle dataGridViewCellStyle7 = new DataGridViewCellStyle();
 			DataGridViewCellStyle dataGridViewCellStyle1 = new DataGridViewCellStyle();
 			DataGridViewCellStyle dataGridViewCellStyle8 = new DataGridViewCellStyle();
-			DataGridViewCellStyle dataGridViewCellStyle9 = new DataGridViewCellStyle();
 			tabResources = new TabControl();
 			tabString = new TabPage();
 			stringGrid = new DataGridView();
@@ -431,13 +430,11 @@ namespace Localize.Net
 			stringGrid.AutoGenerateColumns = false;
 			stringGrid.BackgroundColor = SystemColors.Window;
 			stringGrid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-			DataGridViewColumnCollection dataGridViewColumnCollection1 = stringGrid.Columns;
-			DataGridViewColumn[] dataGridViewColumns1 = new DataGridViewColumn[4];
-			dataGridViewColumns1[0] = rowLockStringColumn;
-			dataGridViewColumns1[1] = keyStringColumn;
-			dataGridViewColumns1[2] = originalStringColumn;
-			dataGridViewColumns1[3] = translateStringColumn;
-			dataGridViewColumnCollection1.AddRange(dataGridViewColumns1);
+			stringGrid.Columns.AddRange(new DataGridViewColumn[] {
+				rowLockStringColumn,
+				keyStringColumn,
+				originalStringColumn,
+				translateStringColumn});
 			stringGrid.DataSource = stringsBindingSource;
 			resources.ApplyResources(stringGrid, "stringGrid");
 			stringGrid.Name = "stringGrid";
@@ -478,14 +475,12 @@ namespace Localize.Net
 			propertyGrid.AutoGenerateColumns = false;
 			propertyGrid.BackgroundColor = SystemColors.Window;
 			propertyGrid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-			DataGridViewColumnCollection dataGridViewColumnCollection2 = propertyGrid.Columns;
-			DataGridViewColumn[] dataGridViewColumns2 = new DataGridViewColumn[5];
-			dataGridViewColumns2[0] = typeNamePropertyColumn;
-			dataGridViewColumns2[1] = rowLockPropertyColumn;
-			dataGridViewColumns2[2] = keyPropertyColumn;
-			dataGridViewColumns2[3] = originalPropertyColumn;
-			dataGridViewColumns2[4] = translatePropertyColumn;
-			dataGridViewColumnCollection2.AddRange(dataGridViewColumns2);
+			propertyGrid.Columns.AddRange(new DataGridViewColumn[] {
+				typeNamePropertyColumn,
+				rowLockPropertyColumn,
+				keyPropertyColumn,
+				originalPropertyColumn,
+				translatePropertyColumn});
 			propertyGrid.DataSource = propertiesBindingSource;
 			resources.ApplyResources(propertyGrid, "propertyGrid");
 			propertyGrid.Name = "propertyGrid";
@@ -531,14 +526,12 @@ namespace Localize.Net
 			pictureGrid.AutoGenerateColumns = false;
 			pictureGrid.BackgroundColor = SystemColors.Window;
 			pictureGrid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-			DataGridViewColumnCollection dataGridViewColumnCollection3 = pictureGrid.Columns;
-			DataGridViewColumn[] dataGridViewColumns3 = new DataGridViewColumn[5];
-			dataGridViewColumns3[0] = typeNamePictureColumn;
-			dataGridViewColumns3[1] = rowLockPictureColumn;
-			dataGridViewColumns3[2] = keyPictureColumn;
-			dataGridViewColumns3[3] = originalPictureColumn;
-			dataGridViewColumns3[4] = translatePictureColumn;
-			dataGridViewColumnCollection3.AddRange(dataGridViewColumns3);
+			pictureGrid.Columns.AddRange(new DataGridViewColumn[] {
+				typeNamePictureColumn,
+				rowLockPictureColumn,
+				keyPictureColumn,
+				originalPictureColumn,
+				translatePictureColumn});
 			pictureGrid.DataSource = picturesBindingSource;
 			resources.ApplyResources(pictureGrid, "pictureGrid");
 			pictureGrid.Name = "pictureGrid";

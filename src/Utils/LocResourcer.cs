@@ -53,16 +53,13 @@ namespace Localize.Net.Utils {
             Cursor.Current = Cursors.WaitCursor;
             if (useStoreFile && File.Exists(storeName)) {
                 ResourceReader rr = new ResourceReader(storeName);
+                // A store that cannot be read whole fails the load, so that it is not saved
+                // again without the rows that were not read.
                 try {
                     foreach (DictionaryEntry de in rr) {
                         ResourceRow row = (ResourceRow)de.Value;
                         resources.Add(de.Key.ToString(), new StoredRow(row.RowLock, row.Original, row.Translate, row.Status));
                     }
-                }
-                catch {
-                    // A store that cannot be read whole fails the load, so that it is not saved
-                    // again without the rows that were not read.
-                    throw;
                 }
                 finally {
                     rr.Close();
@@ -70,6 +67,8 @@ namespace Localize.Net.Utils {
             }
             Cursor.Current = Cursors.Default;
 
+            // Resources that cannot be read fail the load, so that an empty list does not
+            // replace the stored translations.
             try {
                 Cursor.Current = Cursors.WaitCursor;
                 IResourceReader rr;
@@ -124,11 +123,6 @@ namespace Localize.Net.Utils {
                 finally {
                     rr.Close();
                 }
-            }
-            catch {
-                // Resources that cannot be read fail the load, so that an empty list does not
-                // replace the stored translations.
-                throw;
             }
             finally {
                 Cursor.Current = Cursors.Default;

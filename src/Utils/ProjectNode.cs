@@ -179,7 +179,6 @@ internal class ProjectNode : TreeNode
           try
           {
             node.langName = langName;
-            ManifestResourceInfo inf = asm.GetManifestResourceInfo(resName);
             node.LoadResource(asm.GetManifestResourceStream(resName), false);
           }
           catch
