@@ -20,9 +20,9 @@ namespace Localize.Net {
 		/// Rebuilds the title from PageName only when the flag actually changes, so repeated calls
 		/// with the same value leave any other title text untouched.
 		/// </summary>
-		protected void DoModified(bool obj) {
-			if (this.modified != obj) {
-				this.modified = obj;
+		protected void DoModified(bool modified) {
+			if (this.modified != modified) {
+				this.modified = modified;
 				this.Text = this.PageName;
 				if (this.modified) this.Text += "*";
 			}

@@ -9,9 +9,8 @@ namespace Localize.Net
 {
 
     /// <summary>
-    /// FavoriteForm is a form to favorite the project poolTreeView. 
-    /// It can be called from the frequently to open and handle the lang file from a dll or resource file.     
-    /// Added a treeview to enable file grouping. 
+    /// FavoriteForm keeps favorite projects in projectTreeView, each a group of lang files from a dll or
+    /// resource file with their target languages, to open and handle them from here.
     /// </summary>    
     internal class FavoriteForm : Form
     {
@@ -46,7 +45,7 @@ namespace Localize.Net
         private System.Windows.Forms.Label languageLabel;
 
         /// <summary>
-        /// Gets or sets the event of opening the lang file rcFile with the target lang targetLang.
+        /// Gets or sets the event of opening the lang file projectName with the target lang language.
         /// </summary>
         public event EventOpenProject OpenProject;
         public event EventOpenSilent OpenSilent;
@@ -459,17 +458,17 @@ namespace Localize.Net
         // Eventhandlers for the actions.
         private void actionAddProject_Execute(object sender, EventArgs e)
         {
-            SingleTextEdit t = new SingleTextEdit();
-            if (t.ShowDialog(this) == DialogResult.OK)
+            SingleTextEdit ste = new SingleTextEdit();
+            if (ste.ShowDialog(this) == DialogResult.OK)
             {
                 // An empty name adds nothing.
-                if (t.Result.Length > 0)
+                if (ste.Result.Length > 0)
                 {
-                    projectTreeView.Nodes.Add(new FavoriteNode(t.Result));
+                    projectTreeView.Nodes.Add(new FavoriteNode(ste.Result));
                     modified = true;
                 }
             }
-            t.Dispose();
+            ste.Dispose();
         }
 
         private void actionAddFile_Execute(object sender, EventArgs e)

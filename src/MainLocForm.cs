@@ -182,16 +182,16 @@ namespace Localize.Net
 				if (!EventLog.SourceExists ("MySource")) {
 					EventLog.CreateEventSource ("MySource", "MyCustomLog");
 				}
-				EventLog lg = new EventLog();
-				lg.Log = "MyCustomLog";
-				lg.Source = "MySource";
+				EventLog eventLog = new EventLog();
+				eventLog.Log = "MyCustomLog";
+				eventLog.Source = "MySource";
 				// Every trace entry written to the event log is echoed into resultsBox. This is how
 				// exception messages traced in OpenProject reach the user.
-				lg.EntryWritten += new EntryWrittenEventHandler (log_EntryWritten);
-				lg.EnableRaisingEvents = true;
-				EventLogTraceListener eventLog = new EventLogTraceListener ();
-				eventLog.EventLog = lg;
-				Trace.Listeners.Add (eventLog);
+				eventLog.EntryWritten += new EntryWrittenEventHandler (log_EntryWritten);
+				eventLog.EnableRaisingEvents = true;
+				EventLogTraceListener eventLogListener = new EventLogTraceListener ();
+				eventLogListener.EventLog = eventLog;
+				Trace.Listeners.Add (eventLogListener);
 			} catch (System.Security.SecurityException) {
 			}
 			// Each trace write is flushed at once, so the file stays complete even if the process
@@ -552,7 +552,7 @@ namespace Localize.Net
 			this.projectTab.Name = "projectTab";
 			this.projectTab.SelectedIndex = 0;
 			this.helpProvider.SetShowHelp(this.projectTab, ((bool)(resources.GetObject("projectTab.ShowHelp"))));
-			this.projectTab.SelectedIndexChanged += new System.EventHandler(this.projectTab_TabIndexChanged);
+			this.projectTab.SelectedIndexChanged += new System.EventHandler(this.projectTab_SelectedIndexChanged);
 			// 
 			// tabOptions
 			// 
@@ -1953,19 +1953,19 @@ namespace Localize.Net
 
 		private void actionOpenDictionary_Execute(object sender, System.EventArgs e)
 		{
-			ILocDictionary dl = OnOpenDictionary (null, "", ((LangList)langListBinding.Current).Name);
+			ILocDictionary dictionary = OnOpenDictionary (null, "", ((LangList)langListBinding.Current).Name);
 			// ForceView marks the dictionary as opened by the user, which
 			// actionCloseDictionary_Execute requires before closing it.
-			if (dl != null) dl.ForceView = true;
+			if (dictionary != null) dictionary.ForceView = true;
 		}
 
 		private void actionCloseDictionary_Execute(object sender, System.EventArgs e)
 		{
 			if (dictListBinding.Current != null) {
-				ILocDictionary dl = ((DictionaryList) dictListBinding.Current).Dictionary;
+				ILocDictionary dictionary = ((DictionaryList) dictListBinding.Current).Dictionary;
 				// Only a dictionary opened by the user (ForceView) with no other reference can be
 				// closed here. Dictionaries still used by a project stay open.
-				if (dl.ForceView && dl.RefCount == 1) OnCloseDictionary (dl);
+				if (dictionary.ForceView && dictionary.RefCount == 1) OnCloseDictionary (dictionary);
 			}
 		}
 		private void actionInsertDict_Execute(object sender, System.EventArgs e)
@@ -2235,28 +2235,28 @@ namespace Localize.Net
 			this.Focus();
 		}
 		
-		private ILocDictionary OnOpenDictionary (DictManager dictManag, string dictName, string lang)
+		private ILocDictionary OnOpenDictionary (DictManager dictManager, string dictName, string lang)
 		{
 			ILocDictionary ret = null;
 			// Without a manager the user is asked to pick one. Cancelling returns null and opens
 			// nothing.
-			if (dictManag == null) dictManag = OnAssignDictionary (lang);
-			if (dictManag != null) {
+			if (dictManager == null) dictManager = OnAssignDictionary (lang);
+			if (dictManager != null) {
 			 Cursor.Current = Cursors.WaitCursor;
 			 DictionaryList dict = null;
 			 // An empty name takes the manager's own dictionary name.
-			 if (dictName.Length == 0) dictName = dictManag.DictionaryName;
+			 if (dictName.Length == 0) dictName = dictManager.DictionaryName;
 			 // An entry matching assembly, class, language and name is reused rather than opened a
 			 // second time, and counts one more reference, which its user releases on closing.
 			 foreach (DictionaryList dl in dictListBinding) 
-				if (dl.IsMyDictionary (dictManag.AssemblyName, dictManag.ClassName, lang, dictName)) {
+				if (dl.IsMyDictionary (dictManager.AssemblyName, dictManager.ClassName, lang, dictName)) {
 				   dict = dl;
 				   dl.Dictionary.AddRef();
 				   break;
 				}
 			 if (dict == null) {
 				dict = new DictionaryList();
-				dict.Dictionary = dictManag.GetDictInstance();
+				dict.Dictionary = dictManager.GetDictInstance();
 				dict.Dictionary.OpenName (dictName, lang);
 				dictListBinding.Add (dict);
 			 }
@@ -2344,7 +2344,7 @@ namespace Localize.Net
 			EnableActions();
 		}
 
-		private void projectTab_TabIndexChanged(object sender, System.EventArgs e)
+		private void projectTab_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			EnableActions();
 		}

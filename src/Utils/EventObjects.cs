@@ -17,6 +17,6 @@ namespace Localize.Net.Utils
 	/// Supplies the dictionary manager for the given language.
 	/// </summary>
 	internal delegate DictManager EventAssignDictionary(string lang);
-	internal delegate ILocDictionary EventOpenDictionary(DictManager dictManag, string dictName, string lang);
+	internal delegate ILocDictionary EventOpenDictionary(DictManager dictManager, string dictName, string lang);
 	internal delegate void EventCloseDictionary(ILocDictionary dictionary);
 }

@@ -25,14 +25,13 @@ namespace Localize.Net.Utils {
                 if (languageSource == null) {
                     languageSource = new SortBindingList<LangList>();
                     CultureInfo[] cultures = CultureInfo.GetCultures(CultureTypes.AllCultures);
-                    for (int i=0; i < cultures.Length; i++) {
-                        CultureInfo c = cultures[i];
-                        if (c.Name != "") {
-                            string ID = "flg" + c.Name.Replace('-', '_');
-                            object f = Resources.ResourceManager.GetObject(ID);
-                            if (f == null)
-                                f = Resources.ResourceManager.GetObject(ID.Split('_')[0]);
-                            languageSource.Add(new LangList(f, c.Name, c.DisplayName));
+                    foreach (CultureInfo culture in cultures) {
+                        if (culture.Name != "") {
+                            string flagKey = "flg" + culture.Name.Replace('-', '_');
+                            object flag = Resources.ResourceManager.GetObject(flagKey);
+                            if (flag == null)
+                                flag = Resources.ResourceManager.GetObject(flagKey.Split('_')[0]);
+                            languageSource.Add(new LangList(flag, culture.Name, culture.DisplayName));
                         }
                     }
                 }

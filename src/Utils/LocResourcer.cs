@@ -47,7 +47,7 @@ namespace Localize.Net.Utils {
         }
 
         private void ReadResources(Stream stream) {
-            SortedList<string, StoredRow> resources = new SortedList<string, StoredRow>();
+            SortedList<string, StoredRow> storedRows = new SortedList<string, StoredRow>();
 
             // Read stored data
             Cursor.Current = Cursors.WaitCursor;
@@ -58,7 +58,7 @@ namespace Localize.Net.Utils {
                 try {
                     foreach (DictionaryEntry de in rr) {
                         ResourceRow row = (ResourceRow)de.Value;
-                        resources.Add(de.Key.ToString(), new StoredRow(row.RowLock, row.Original, row.Translate, row.Status));
+                        storedRows.Add(de.Key.ToString(), new StoredRow(row.RowLock, row.Original, row.Translate, row.Status));
                     }
                 }
                 finally {
@@ -92,16 +92,16 @@ namespace Localize.Net.Utils {
                                 row.Status = TranslStatus.InWork;
 
                                 // Check state and read translation from store for this row
-                                int fi = resources.IndexOfKey(row.Key);
-                                if (fi >= 0) {
-                                    StoredRow rrow = resources.Values[fi];
-                                    if (SameValue(rrow.Original, row.Original)) {
-                                        row.RowLock = rrow.RowLock;
-                                        row.Translate = rrow.Translate;
-                                        if (rrow.Status == TranslStatus.InWork)
+                                int storedIndex = storedRows.IndexOfKey(row.Key);
+                                if (storedIndex >= 0) {
+                                    StoredRow storedRow = storedRows.Values[storedIndex];
+                                    if (SameValue(storedRow.Original, row.Original)) {
+                                        row.RowLock = storedRow.RowLock;
+                                        row.Translate = storedRow.Translate;
+                                        if (storedRow.Status == TranslStatus.InWork)
                                             row.Status = TranslStatus.Translated;
                                         else
-                                            row.Status = rrow.Status;
+                                            row.Status = storedRow.Status;
                                     }
                                 }
                                 

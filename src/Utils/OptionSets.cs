@@ -114,7 +114,7 @@ namespace Localize.Net.Utils
 
 	    public void CheckDictionary()
 	    {
-	        DictManager dictm = null;
+	        DictManager manager = null;
 	        // The steps run in order. An empty DictClass first takes all three dictionary values
 	        // from the superior set, if there is one. If it is still empty, the user is asked.
 	        // Otherwise the manager is looked up by assembly and class.
@@ -125,35 +125,35 @@ namespace Localize.Net.Utils
 	            DictName = superior.DictName;
 	        }
 	        if (DictClass.Length == 0)
-	            dictm = SelectDictionary();
-	        if (dictm == null)
-	            dictm = DictManager.FindManager(DictAssembly, DictClass);
+	            manager = SelectDictionary();
+	        if (manager == null)
+	            manager = DictManager.FindManager(DictAssembly, DictClass);
 	        // Without a manager, this set shares the superior's open instance, or has none without
 	        // a superior. If a manager is found but nothing handles OpenDictionary, the current
 	        // instance stays.
-	        if (dictm == null)
+	        if (manager == null)
 	            WorkDictInstance = superior == null ? null : superior.WorkDictInstance;
 	        else
 	            if (OpenDictionary != null)
-	                WorkDictInstance = OpenDictionary(dictm, DictName, langName);
+	                WorkDictInstance = OpenDictionary(manager, DictName, langName);
 	    }
 
 	    public DictManager SelectDictionary()
 	    {
-	        DictManager dictm = null;
+	        DictManager manager = null;
 	        if (AssignDictionary != null)
 	        {
-	            dictm = AssignDictionary(langName);
-	            if (dictm != null)
+	            manager = AssignDictionary(langName);
+	            if (manager != null)
 	            {
-	                DictAssembly = dictm.AssemblyName;
-	                DictClass = dictm.ClassName;
-	                DictName = dictm.DictionaryName;
+	                DictAssembly = manager.AssemblyName;
+	                DictClass = manager.ClassName;
+	                DictName = manager.DictionaryName;
 	                // A dictionary chosen here is written to the file at once.
 	                Save();
 	            }
 	        }
-	        return dictm;
+	        return manager;
 	    }
 
 	    public bool IsDesignated(string text)

@@ -111,14 +111,14 @@ internal class ProjectNode : TreeNode
       // The icon is taken from projectName at index 0; a zero or negative handle means no icon and
       // the node keeps image index 0.
       iconHandle = ExtractIcon(fs.SafeFileHandle, projectName, 0);
-      System.Drawing.Icon Smalicon = null;
+      System.Drawing.Icon smallIcon = null;
       if (iconHandle.ToInt64() > 0)
       {
-        Smalicon = System.Drawing.Icon.FromHandle(iconHandle);
+        smallIcon = System.Drawing.Icon.FromHandle(iconHandle);
         // Icons are keyed by node text, so two projects with the same file name share the first
         // icon added.
         if (imageList.Images.IndexOfKey(Text) < 0)
-          imageList.Images.Add(Text, Smalicon);
+          imageList.Images.Add(Text, smallIcon);
         ImageKey = Text;
         SelectedImageKey = Text;
       }
@@ -378,10 +378,10 @@ internal class ProjectNode : TreeNode
       {
         // вручную создать сборку
         AppDomain currentDomain = Thread.GetDomain();
-        AssemblyName asmname = new AssemblyName();
-        asmname.Name = asmName;
-        asmname.CultureInfo = new System.Globalization.CultureInfo(langName);
-        AssemblyBuilder ab = currentDomain.DefineDynamicAssembly(asmname, AssemblyBuilderAccess.RunAndSave, locDir);
+        AssemblyName satelliteName = new AssemblyName();
+        satelliteName.Name = asmName;
+        satelliteName.CultureInfo = new System.Globalization.CultureInfo(langName);
+        AssemblyBuilder ab = currentDomain.DefineDynamicAssembly(satelliteName, AssemblyBuilderAccess.RunAndSave, locDir);
 
         asmName += ".dll";
         ModuleBuilder mb = ab.DefineDynamicModule(asmName, asmName, false);
