@@ -63,13 +63,13 @@ namespace Localize.Net
         {
             // восстановить положение формы
             Location = Properties.Settings.Default.DictEditLocation;
-            // Setting origText in the constructor raised TextChanged, so Load clears the flag
-            // again.
             Size = Properties.Settings.Default.DictEditSize;
             mainSplit.SplitterDistance = Properties.Settings.Default.DictEditSplitDistance;
             // если место по прежнему нет
             if (Location.IsEmpty)
                 SetBounds((Screen.PrimaryScreen.WorkingArea.Width - Size.Width) / 2, (Screen.PrimaryScreen.WorkingArea.Height - Size.Height) / 2, Size.Width, Size.Height);
+            // Setting origText in the constructor raised TextChanged, so Load clears the flag
+            // again.
             modified = false;
         }
 

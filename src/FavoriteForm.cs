@@ -417,8 +417,7 @@ namespace Localize.Net
             Location = Properties.Settings.Default.FavoriteLocation;
             Size = Properties.Settings.Default.FavoriteSize;
             // An empty location means no saved position; centre the window on the primary screen
-            // instead. Example: a 1920x1040 working area and a 600x400 window give (660, 320). A
-            // window saved at exactly (0,0) also counts as empty and gets centred.
+            // instead. A window saved at exactly (0,0) also counts as empty and gets centred.
             if (Location.IsEmpty)
             {
                 SetBounds((Screen.PrimaryScreen.WorkingArea.Width-Size.Width)/2, (Screen.PrimaryScreen.WorkingArea.Height-Size.Height)/2, Size.Width, Size.Height);

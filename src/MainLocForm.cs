@@ -1732,8 +1732,7 @@ namespace Localize.Net
 			if (Settings.Default.WorkDirectory.Length > 0)
 			  workDirectory = Settings.Default.WorkDirectory;
 			// An empty saved location means no earlier session. The window is then centred on the
-			// primary working area: with a 1280-wide area and an 800-wide form, x = (1280 - 800) /
-			// 2 = 240.
+			// primary working area.
 			if (Location.IsEmpty)
 			  SetBounds((Screen.PrimaryScreen.WorkingArea.Width - Size.Width) / 2, 
 			     (Screen.PrimaryScreen.WorkingArea.Height - Size.Height) / 2, 

@@ -41,8 +41,7 @@ namespace Localize.Net
 			if(Location.IsEmpty)
 			{
 				// A stored location of (0,0) counts as never saved, so the form is centred on the
-				// primary working area. For example, a 1280-wide area and a 600-wide form give x =
-				// 340.
+				// primary working area.
 				SetBounds(
 					(Screen.PrimaryScreen.WorkingArea.Width - Size.Width) / 2, 
 					(Screen.PrimaryScreen.WorkingArea.Height - Size.Height) / 2,

@@ -6,12 +6,12 @@ using Localize.Net.Dictionary;
 namespace Localize.Net.Utils
 {
   /// <summary>
-  /// //Contains information about each opened dictionary and the Page that contains the DictGrid for the dictionary
+  /// Contains information about each opened dictionary and the Page that contains the DictGrid for the dictionary
   /// </summary>
   internal class DictionaryList
   {
     /// <summary>
-    /// //knows if the passed data is this dictionary
+    /// knows if the passed data is this dictionary
     /// </summary>
     /// <param name="assemblyName">name of the assembly that holds the dictionary type</param>
     /// <param name="className">dictionary type name</param>

@@ -61,7 +61,7 @@ namespace Localize.Net.Utils
 			mainOptionsRow = (OptionsDataset.MainOptionsRow) optionsData.MainOptions.Rows[0];
 			if (superior != null)
 			{
-				//fill default option data of superior DictionarySettings if default in own DictionarySettings
+				//fill default option data of superior options if default in own options
 						if (!defaultOption && mainOptionsRow.IsIgnoredNull())
 							mainOptionsRow.Ignored = superior.Ignored;
 						if (!defaultOption && mainOptionsRow.IsDesignatedNull())
